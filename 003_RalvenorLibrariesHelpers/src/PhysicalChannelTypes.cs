@@ -1,0 +1,8 @@
+namespace Ralvenor.Libraries.Helpers
+{
+    public enum PhysicalChannelTypes
+    {
+        MBus = 0,
+        OpticalHead = 1
+    }
+}

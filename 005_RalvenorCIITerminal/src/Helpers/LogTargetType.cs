@@ -1,0 +1,8 @@
+namespace Ralvenor.CIITerminal.Helpers
+{
+    public enum LogTargetType
+    {
+        Application = 0,
+        TextLogFile = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralvenor.CIITerminal.Model.Interfaces
+{
+    internal interface ICIITerminalDataModel
+    {
+        void Reset();
+    }
+}

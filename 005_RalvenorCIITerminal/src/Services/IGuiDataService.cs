@@ -1,0 +1,9 @@
+namespace Ralvenor.CIITerminal.Services
+{
+    public interface IGuiDataService
+    {
+        Model.CIITerminalModel GetCIITerminalModel();
+
+        void ResetDataModels();
+    }
+}

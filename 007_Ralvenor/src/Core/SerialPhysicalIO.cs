@@ -1,0 +1,235 @@
+using System;
+using System.IO.Ports;
+using System.Threading;
+using NLog;
+using StringData;
+using Ralvenor.Drivers.CII.Helpers;
+using Ralvenor.Drivers.CII.Interfaces;
+using Ralvenor.Drivers.CII.Physical.Model;
+using System.Diagnostics;
+
+namespace Core
+{
+    internal class SerialPhysicalIO : IPhysicalIO, IDisposable
+    {
+        private EventHandler rxDataReceived;
+
+        private SerialPort serialPort;
+
+        protected long lastTimestampMs;
+
+        private bool rxDataPending;
+
+        private readonly PhysicalIoType physIoType;
+
+        private PhysicalSettingsCom comSettings;
+
+        private ConnectionState connectionState;
+
+        protected int frameTimeoutMs = 10;
+
+        private static readonly Logger Log = LogManager.GetCurrentClassLogger();
+
+        public event EventHandler OnRxDataReceived
+        {
+            add
+            {
+                EventHandler eventHandler = rxDataReceived;
+                EventHandler eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler eventHandler3 = (EventHandler)Delegate.Combine(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref rxDataReceived, eventHandler3, eventHandler2);
+                }
+                while ((object)eventHandler != eventHandler2);
+            }
+            remove
+            {
+                EventHandler eventHandler = rxDataReceived;
+                EventHandler eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler eventHandler3 = (EventHandler)Delegate.Remove(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref rxDataReceived, eventHandler3, eventHandler2);
+                }
+                while ((object)eventHandler != eventHandler2);
+            }
+        }
+
+        public PhysicalIoType PhysIoType => physIoType;
+
+        public PhysicalSettingsCom GetComSettings()
+        {
+            return comSettings;
+        }
+
+        protected void SetComSettings(PhysicalSettingsCom i)
+        {
+            comSettings = i;
+        }
+
+        public ConnectionState GetConnectionState()
+        {
+            return connectionState;
+        }
+
+        protected void SetConnectionState(ConnectionState i)
+        {
+            connectionState = i;
+        }
+
+        public SerialPhysicalIO()
+        {
+            lastTimestampMs = HighResStopWatch();
+        }
+
+        public void Setup(PhysicalSettingsBase settings)
+        {
+            PhysicalSettingsCom physicalSettingsCom = settings as PhysicalSettingsCom;
+            this.SetComSettings(physicalSettingsCom);
+            if (serialPort == null)
+            {
+                serialPort = new SerialPort();
+            }
+            if (!serialPort.IsOpen)
+            {
+                serialPort.PortName = GetComSettings().ComPort;
+                serialPort.DataBits = GetComSettings().DataBits;
+                serialPort.Parity = GetComSettings().Parity;
+                serialPort.BaudRate = GetComSettings().Baudrate;
+                serialPort.StopBits = GetComSettings().StopBits;
+                serialPort.ReadTimeout = GetComSettings().ReadTimeoutMs;
+                frameTimeoutMs = GetComSettings().DataBits == 7 ? 200 : GetComSettings().ReadTimeoutMs;
+                serialPort.DataReceived += DataReceivedHandler;
+            }
+        }
+
+        public void OpenCommunication()
+        {
+            if (serialPort == null)
+            {
+                return;
+            }
+            try
+            {
+                if (!serialPort.IsOpen)
+                {
+                    serialPort.Open();
+                    this.SetConnectionState(ConnectionState.Opened);
+                    Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Info, "Serial port open: " + GetComSettings().ComPort, StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                }
+            }
+            catch (Exception val)
+            {
+                CloseCommunication();
+                throw new ApplicationException(val.Message);
+            }
+        }
+
+        public void CloseCommunication()
+        {
+            if (serialPort != null)
+            {
+                try
+                {
+                    serialPort.Close();
+                    serialPort.Dispose();
+                    Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Info, "Serial port closed successfully.", StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                }
+                catch (Exception)
+                {
+                }
+                this.SetConnectionState(ConnectionState.Closed);
+            }
+            serialPort = null;
+        }
+
+        public bool IsConnected()
+        {
+            return serialPort?.IsOpen ?? false;
+        }
+
+        public void DiscardIncommingData(int durationMs)
+        {
+            do
+            {
+                serialPort?.DiscardInBuffer();
+                serialPort?.DiscardOutBuffer();
+                Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Flushed buffer...", StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                Thread.Sleep(durationMs);
+            }
+            while (IsRxDataReceived());
+        }
+
+        public bool IsRxDataReceived()
+        {
+            if (rxDataPending)
+            {
+                rxDataPending = false;
+                return true;
+            }
+            return false;
+        }
+
+        public byte[] ReceiveExactEx(int numberOfBytes, int timeout)
+        {
+            byte[] array = new byte[0];
+            if (numberOfBytes == 0)
+            {
+                return array;
+            }
+            array = ReceiveBytes(numberOfBytes, timeout);
+            lastTimestampMs = HighResStopWatch();
+            Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Received: " + BitConverter.ToString(array), StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.Received);
+            return array;
+        }
+
+        private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
+        {
+            rxDataPending = true;
+            rxDataReceived?.Invoke(this, null);
+        }
+
+        private long HighResStopWatch()
+        {
+            double v = (double)Stopwatch.Frequency / 1000.0;
+            return Convert.ToInt64((double)Stopwatch.GetTimestamp() / v);
+        }
+
+        private byte[] ReceiveBytes(int numberOfBytes, int timeout)
+        {
+            serialPort.ReadTimeout = timeout;
+            byte[] array = new byte[numberOfBytes];
+            int num = 0;
+            long timeoutMs = HighResStopWatch() + timeout * 3;
+            do
+            {
+                num += serialPort.Read(array, num, numberOfBytes - num);
+            }
+            while (num < numberOfBytes && timeoutMs > HighResStopWatch());
+            rxDataPending = false;
+            if (num != numberOfBytes)
+            {
+                throw new ApplicationException("Timeout. Device connected? No response.");
+            }
+            return array;
+        }
+
+        public void Dispose()
+        {
+            CloseCommunication();
+            if (serialPort != null)
+            {
+                serialPort.Dispose();
+            }
+        }
+
+        public enum ConnectionState
+        {
+            Opened = 0,
+            Closed = 1
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ralvenor.Drivers.CII.Physical.Model
+{
+    public abstract class PhysicalSettingsBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using GalaSoft.MvvmLight;
+
+namespace MeldeVel.ViewModel
+{
+    public class WebrequestFailedViewModel : ViewModelBase
+    {
+        public WebrequestFailedViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.ViewModels;
+
+namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Views
+{
+    /// <summary>
+    /// Interaction logic for DownloadProgressView.xaml
+    /// </summary>
+    public partial class DownloadProgressView
+    {
+        public DownloadProgressView()
+        {
+            Resources.Add("Locator", new ViewModelLocator());
+            InitializeComponent();
+            (DataContext as DownloadProgressViewModel).DownloadFinished += VmOnDownloadFinished;
+        }
+
+        void VmOnDownloadFinished(object sender, bool b)
+        {
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+                var window = Parent as Window;
+                if (window != null)
+                {
+                    SetDialogResult(b, window);
+                    window.Close();
+                }
+            });
+        }
+
+        static void SetDialogResult(bool b, Window window)
+        {
+            try
+            {
+                window.DialogResult = !b;
+            }
+            catch (Exception )
+            {
+                //happens! 
+            }
+        }
+
+        private void DownloadProgressView_Loaded(object sender, RoutedEventArgs e)
+        {
+            var vm = DataContext as DownloadProgressViewModel;
+            Task.Delay(1000).ContinueWith(t =>
+            {
+                vm?.RunDownload();
+            });
+
+
+        }
+    }
+}
