@@ -123,8 +123,8 @@ namespace Ralvenor.Libraries.CIITerminal.Settings
                                     serialCom_Section?["Parity"].ToString()),
 
                     SerialConnectionType = isOpticalPort ?
-                                    ConnectBySerialModel.SerialConnectionTypes.USBPort
-                                    : ConnectBySerialModel.SerialConnectionTypes.COMPort
+                                    ConnectBySerialModel.SerialConnectionTypes.OpticalHead
+                                    : ConnectBySerialModel.SerialConnectionTypes.WiredMbus
                 },
 
 

@@ -2,16 +2,16 @@ namespace Ralvenor.Libraries.Helpers
 {
     public enum BaudrateTypes
     {
-        _300_bps = 300,
-        _600_bps = 600,
-        _1200_bps = 1200,
-        _2400_bps = 2400,
-        _4800_bps = 4800,
-        _9600_bps = 9600,
-        _19200_bps = 19200,
-        _38400_bps = 38400,
-        _57600_bps = 57600,
-        _115200_bps = 115200,
-        _128000_bps = 128000
+        Baud300 = 300,
+        Baud600 = 600,
+        Baud1200 = 1200,
+        Baud2400 = 2400,
+        Baud4800 = 4800,
+        Baud9600 = 9600,
+        Baud19200 = 19200,
+        Baud38400 = 38400,
+        Baud57600 = 57600,
+        Baud115200 = 115200,
+        Baud128000 = 128000
     }
 }

@@ -2,7 +2,7 @@ namespace Ralvenor.Libraries.Helpers
 {
     public enum SerialDataBitTypes
     {
-        _7_Bits = 7,
-        _8_Bits = 8
+        SevenBits = 7,
+        EightBits = 8
     }
 }

@@ -25,7 +25,7 @@ namespace Ralvenor.Libraries.CIITerminal.Settings.Model
 		public const Parity CONST_DEFAULT_PARITY_OPTICAL = Parity.None;
 		public const BaudrateTypes CONST_DEFAULT_BAUDRATE_MBUS = BaudrateTypes.Baud2400;
 		public const BaudrateTypes CONST_DEFAULT_BAUDRATE_OPTICAL = BaudrateTypes.Baud9600;
-		public const SerialDataBitTypes CONST_DEFAULT_DATABITS_ALL = SerialDataBitTypes.Eight;
+		public const SerialDataBitTypes CONST_DEFAULT_DATABITS_ALL = SerialDataBitTypes.EightBits;
 		public const StopBits CONST_DEFAULT_STOPBITS_ALL = StopBits.One;
 
 		public enum SerialConnectionTypes
@@ -42,7 +42,7 @@ namespace Ralvenor.Libraries.CIITerminal.Settings.Model
 		}
 
 		private string _comPort = string.Empty;
-		private SerialDataBitTypes _dataBits = SerialDataBitTypes.Eight;
+		private SerialDataBitTypes _dataBits = SerialDataBitTypes.EightBits;
 		private Parity _parity = CONST_DEFAULT_PARITY_MBUS;
 		private StopBits _stopBits = StopBits.One;
 		/// <summary>
@@ -212,7 +212,7 @@ namespace Ralvenor.Libraries.CIITerminal.Settings.Model
 		/// </summary>
 		public void LoadDefaultValues()
 		{
-			DataBits = SerialDataBitTypes.Eight;
+			DataBits = SerialDataBitTypes.EightBits;
 			StopBits = StopBits.One;
 			Parity = SerialConnectionType == SerialConnectionTypes.WiredMbus ? Parity.Even : Parity.None;
 			Baudrate = SerialConnectionType == SerialConnectionTypes.WiredMbus ? BaudrateTypes.Baud2400 : BaudrateTypes.Baud9600;

@@ -237,7 +237,7 @@ namespace Ralvenor.CIITerminal.Controller
 
                 // unlock option
                 var key = EncryptionHelper.EncryptString(typeof(Ralvenor.Drivers.CII.DriverCII).GetKeyString(),
-                    EcryptionTargetType.DRIVER);
+                    EcryptionTargetType.UnlockKeyPassword);
                 _deviceCII.UnlockDriver(key);
             }
             catch (Exception e)

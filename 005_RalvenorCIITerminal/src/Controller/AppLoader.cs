@@ -66,9 +66,9 @@ namespace Ralvenor.CIITerminal.Controller
             // back to "en".
             switch (language)
             {
-                case LanguageType.ENG:
+                case LanguageType.English:
                     return "en";
-                case LanguageType.DE:
+                case LanguageType.German:
                     return "de";
             }
 

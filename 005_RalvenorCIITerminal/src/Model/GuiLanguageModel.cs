@@ -25,8 +25,8 @@ namespace Ralvenor.CIITerminal.Model
 		public GuiLanguageModel()
 		{
 			_availableLanguages = new List<LanguageElement>() {
-				new LanguageElement(new CultureInfo("en"), LanguageType.English, TextLanguageTypes.EnglishTextMatcher, Resources.TxtLanguageEnglish, "../ResourceFiles/country-en-icon.png"),
-				new LanguageElement(new CultureInfo("de"), LanguageType.German, TextLanguageTypes.GermanTextMatcher, Resources.TxtLanguageGerman, "../ResourceFiles/country-de-icon.png")
+				new LanguageElement(new CultureInfo("en"), LanguageType.English, TextLanguageTypes.EN, Resources.TxtLanguageEnglish, "../ResourceFiles/country-en-icon.png"),
+				new LanguageElement(new CultureInfo("de"), LanguageType.German, TextLanguageTypes.DE, Resources.TxtLanguageGerman, "../ResourceFiles/country-de-icon.png")
 			};
 
 		}

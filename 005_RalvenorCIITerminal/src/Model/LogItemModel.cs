@@ -50,13 +50,13 @@ namespace Ralvenor.CIITerminal.Model
 				case Helpers.ExtensionMethods.LogDirectionType.None:
 					return string.Empty;
 
-				case Helpers.ExtensionMethods.LogDirectionType.In:
+				case Helpers.ExtensionMethods.LogDirectionType.Input:
 					return "<-";
 
-				case Helpers.ExtensionMethods.LogDirectionType.Out:
+				case Helpers.ExtensionMethods.LogDirectionType.Output:
 					return "->";
 
-				case Helpers.ExtensionMethods.LogDirectionType.InOut:
+				case Helpers.ExtensionMethods.LogDirectionType.Bidirectional:
 					return "<->";
 
 				default:

@@ -54,7 +54,7 @@ namespace CsvFileLogging
             }
             catch (Exception e)
             {
-                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString247() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.SILENT);
+                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString247() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.None);
             }
         }
 
@@ -69,7 +69,7 @@ namespace CsvFileLogging
             }
             catch (Exception e)
             {
-                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString249() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.SILENT);
+                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString249() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.None);
             }
         }
 

@@ -379,7 +379,7 @@ namespace Core
                 throw new HdlcException(msg);
             }
 
-            Logger.Write(LogLevel.Warn, msg, $"{CLogPrefix}_{(int)RetVal.LOADING.FRM.CRC_INVALID}", ExtensionMethods.LogDirectionType.Trace);
+            Logger.Write(LogLevel.Warn, msg, $"{CLogPrefix}_{(int)RetVal.LOADING.FRM.CRC_INVALID}", ExtensionMethods.LogDirectionType.None);
         }
 
         /// <summary>

@@ -182,7 +182,7 @@ namespace Core
             }
             array = ReceiveBytes(numberOfBytes, timeout);
             lastTimestampMs = HighResStopWatch();
-            Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Received: " + BitConverter.ToString(array), StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.Received);
+            Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Received: " + BitConverter.ToString(array), StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.Input);
             return array;
         }
 

@@ -162,7 +162,7 @@ namespace Core
             }
             catch (Exception ex)
             {
-                Logger.Write(LogLevel.Error, ex.Message, $"{CLogPrefix}_{(int)RetVal.LOADING.DRV.LIC_INVALID_EXCEPTION}", ExtensionMethods.LogDirectionType.Trace);
+                Logger.Write(LogLevel.Error, ex.Message, $"{CLogPrefix}_{(int)RetVal.LOADING.DRV.LIC_INVALID_EXCEPTION}", ExtensionMethods.LogDirectionType.None);
                 SetLicenseValid(false);
             }
 
@@ -178,7 +178,7 @@ namespace Core
         {
             try
             {
-                bool valid = EncryptionHelper.DecryptString(encodedKeyString, EcryptionTargetType.License).Equals(typeof(DriverCII).GetKeyString());
+                bool valid = EncryptionHelper.DecryptString(encodedKeyString, EcryptionTargetType.UnlockKeyPassword).Equals(typeof(DriverCII).GetKeyString());
                 bool isAllowedApplication = IsAllowedApplication();
 
                 SetKeyValid(valid && isAllowedApplication);

@@ -87,7 +87,7 @@ namespace DlmsReceiving
                     header = physicalIO.ReceiveExactEx(headerLength, 2000);
                 } catch (System.Exception ex) {
                     logger.Write(NLog.LogLevel.Trace, StringTable.DecodedString316() + ex.Message + StringTable.DecodedString241(),
-                        StringTable.DecodedString317(), LogDirectionType.OUT);
+                        StringTable.DecodedString317(), LogDirectionType.Output);
                     return ReceiveResultType.NoDataReceived;
                 }
 
@@ -99,7 +99,7 @@ namespace DlmsReceiving
                 var receivedBytes = new List<byte>();
                 receivedBytes.AddRange(header);
                 receivedBytes.AddRange(remainder);
-                logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString318() + BitConverter.ToString(receivedBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.IN);
+                logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString318() + BitConverter.ToString(receivedBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.Input);
 
                 this.authResult = AuthCheckResultType.AuthDisabled;
                 cipheringHeaderValue = string.Empty;
@@ -109,12 +109,12 @@ namespace DlmsReceiving
 
                 var strippedBytes = headerStripper.StripHeader(frameBytes);
                 plainBytes.AddRange(strippedBytes);
-                logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString319() + BitConverter.ToString(plainBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.IN);
+                logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString319() + BitConverter.ToString(plainBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.Input);
 
                 return hdlcReader.IsResponseFrame() ? ReceiveResultType.EncryptedDataReceived : ReceiveResultType.PlainDataReceived;
                 #endregion
             } catch (System.Exception ex) {
-                logger.Write(NLog.LogLevel.Error, StringTable.DecodedString320() + ex.Message, StringTable.DecodedString317(), LogDirectionType.OUT);
+                logger.Write(NLog.LogLevel.Error, StringTable.DecodedString320() + ex.Message, StringTable.DecodedString317(), LogDirectionType.Output);
                 logger.Error(ex);
                 return ReceiveResultType.Failed;
             }
@@ -146,7 +146,7 @@ namespace DlmsReceiving
                         throw new ApplicationException(StringTable.DecodedString321());
                 }
             } catch (System.Exception ex) {
-                logger.Write(NLog.LogLevel.Error, StringTable.DecodedString322() + ex.Message, StringTable.DecodedString317(), LogDirectionType.OUT);
+                logger.Write(NLog.LogLevel.Error, StringTable.DecodedString322() + ex.Message, StringTable.DecodedString317(), LogDirectionType.Output);
                 logger.Error(ex);
                 blockTransferPdu.ClearBlocks();
             } finally  {
@@ -164,7 +164,7 @@ namespace DlmsReceiving
                 notificationPdu.DlmsLayer.ToDataTransferObject());
 
             logger.Write(NLog.LogLevel.Debug, string.Format(StringTable.DecodedString323(), this.frameSummary, notificationPdu.SourceAddress),
-                StringTable.DecodedString317(), LogDirectionType.OUT);
+                StringTable.DecodedString317(), LogDirectionType.Output);
 
             return DecodeResultType.PassedFullMessage;
         }

@@ -38,7 +38,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
         {
             try
             {
-                log.Write(LogLevel.Info, "Start mqtt", Log.LogarQueue, LogDirectionType.Net);
+                log.Write(LogLevel.Info, "Start mqtt", Log.LogarQueue, LogDirectionType.Bidirectional);
                 _settings = settings;
                 _subscribeTopics = subscribeTopics;
                 _stopReconnecting = false;
@@ -116,11 +116,11 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
 
         private async Task SubscribeAllAsync()
         {
-            log.Write(LogLevel.Debug, $"Subscribe to {mqttLibSemantic}...", Log.LogarQueue, LogDirectionType.Net);
+            log.Write(LogLevel.Debug, $"Subscribe to {mqttLibSemantic}...", Log.LogarQueue, LogDirectionType.Bidirectional);
             foreach (string subTopic in _subscribeTopics)
             {
                 await _client.SubscribeAsync(new MqttTopicFilterBuilder().WithTopic(subTopic).Build());
-                log.Write(LogLevel.Debug, $"{mqttLibSemantic} subscribed topic '{subTopic}'", Log.LogarQueue, LogDirectionType.Net);
+                log.Write(LogLevel.Debug, $"{mqttLibSemantic} subscribed topic '{subTopic}'", Log.LogarQueue, LogDirectionType.Bidirectional);
             }
             OnServerConnected?.Invoke(this, null);
         }
@@ -135,7 +135,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
                     return;
                 }
 
-                log.Write(LogLevel.Error, $"{mqttLibSemantic} disconnected, reconnecting...", Log.LogarQueue, LogDirectionType.Net);
+                log.Write(LogLevel.Error, $"{mqttLibSemantic} disconnected, reconnecting...", Log.LogarQueue, LogDirectionType.Bidirectional);
                 Thread.Sleep(TimeSpan.FromSeconds(_settings.MqttReconnectDelaySec));
 
                 await _client.ConnectAsync(_mqttClientOptions, CancellationToken.None);
@@ -153,7 +153,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
                 PayloadString = e.ApplicationMessage.Payload?.GetBytesAsStringOrHexData()
             };
 
-            log.Write(LogLevel.Debug, $"RX from Server Topic '{model.Topic}' Payload {model.PayloadString}", Log.LogarQueue, LogDirectionType.Net);
+            log.Write(LogLevel.Debug, $"RX from Server Topic '{model.Topic}' Payload {model.PayloadString}", Log.LogarQueue, LogDirectionType.Bidirectional);
             OnMessageReceived?.Invoke(this, model);
         }
 
