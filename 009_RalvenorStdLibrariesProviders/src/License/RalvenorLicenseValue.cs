@@ -258,6 +258,7 @@ namespace Ralvenor.Std.Libraries.Providers.License
                     throw new NotImplementedException(Constants.CONST_PROTOCOL_VERSION_IS_UNKNOWN + lic._protocolVersion + Constants.CONST_PROTOCOL_VERSION_IS_UNKNOWN_SUFFIX);
             }
 
+            stream.Position = 0;
             return stream;
         }
 
