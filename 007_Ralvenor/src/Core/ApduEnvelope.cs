@@ -1,6 +1,5 @@
 using System.IO;
 
-using Ralvenor.Drivers.CII.Layer.DLMS.Apdu;
 using Ralvenor.Drivers.CII.Layer.DLMS.DataTypes;
 using Ralvenor.Libraries.Helpers;
 

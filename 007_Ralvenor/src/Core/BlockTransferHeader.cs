@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using StringData;
+using Ralvenor.Drivers.CII.Layer.AXDR;
 using Ralvenor.Drivers.CII.Layer.DLMS;
 
 
@@ -52,7 +54,7 @@ namespace Core
         /// <summary>
         ///     the remaning data length
         /// </summary>
-        public byte PayloadLength { get; protected set; }
+        public int PayloadLength { get; protected set; }
 
         /// <summary>
         ///     Gets data
@@ -75,11 +77,12 @@ namespace Core
             IsLastBlock = (ControlByte & LastBlockMask) == LastBlockMask;
             IsStreaming = (ControlByte & StreamingMask) == StreamingMask;
             WindowSize = (byte)(ControlByte & WindowSizeMask);
-            int i = 1;
-            PayloadLength = data[MinLength];
-            // Remove the General block tag(1), control(1), Number(2), ack(2), length(1) = 7
+            // The block length is A-XDR coded: one byte below 128, else 0x81/0x82 and one or two length bytes.
+            var lengthStream = new MemoryStream(data.ToArray(), MinLength, data.Count - MinLength);
+            PayloadLength = lengthStream.ToVariableSize();
+            // Remove the General block tag(1), control(1), Number(2), ack(2) and the length field
             // Accumlate data
-            data.RemoveRange(0, MinLength + i);
+            data.RemoveRange(0, MinLength + (int)lengthStream.Position);
             Payload = data;
         }
     }

@@ -37,8 +37,11 @@ internal class DataNotificationPdu : PduBase
 		}
 		SourceAddress=((byte)InputStream.ReadByte()<<8)|(byte)InputStream.ReadByte();
 		DestinationAddress=((byte)InputStream.ReadByte()<<8)|(byte)InputStream.ReadByte();
-		var format=InputStream.ReadByte().ToDlmsDataTypeFlag();
-		DateTime.Decode(InputStream);
+		// date-time is an optional octet-string: its length is 0 when the meter sends none
+		if(InputStream.ReadByte()>0)
+			DateTime.Decode(InputStream);
+		else
+			DateTime=new Date_Time(System.DateTime.Now);
 	}
 	public DlmsLayer ReadDlmsLayer()
 	{

@@ -111,7 +111,7 @@ namespace DlmsReceiving
                 plainBytes.AddRange(strippedBytes);
                 logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString319() + BitConverter.ToString(plainBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.Input);
 
-                return hdlcReader.IsResponseFrame() ? ReceiveResultType.EncryptedDataReceived : ReceiveResultType.PlainDataReceived;
+                return hdlcReader.IsResponseFrame() ? ReceiveResultType.PassedReadMoreData : ReceiveResultType.Passed;
                 #endregion
             } catch (System.Exception ex) {
                 logger.Write(NLog.LogLevel.Error, StringTable.DecodedString320() + ex.Message, StringTable.DecodedString317(), LogDirectionType.Output);

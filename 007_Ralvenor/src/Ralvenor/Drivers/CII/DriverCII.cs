@@ -241,7 +241,7 @@ namespace Ralvenor.Drivers.CII
                 throw new ApplicationException(StringTable.DecodedString73());
             }
             receivedMessageCount++;
-            return dlmsSession.CurrentMessage();
+            return dlmsSession.CurrentMessage;
         }
 
         public bool HasLimitedUsageExpired()

@@ -5,7 +5,6 @@ using System.Text;
 using Core;
 using Ralvenor.Drivers.CII.Layer.DLMS;
 using Ralvenor.Drivers.CII.Layer.DLMS.Helpers;
-using Ralvenor.Drivers.CII.Layer.DLMS.ValueTypes;
 using Ralvenor.Drivers.CII.ValueConverter;
 
 namespace Ralvenor.Drivers.CII.Model

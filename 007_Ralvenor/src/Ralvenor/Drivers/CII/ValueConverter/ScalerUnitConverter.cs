@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Ralvenor.Drivers.CII.Model;
 
 namespace Ralvenor.Drivers.CII.ValueConverter
@@ -12,85 +13,95 @@ namespace Ralvenor.Drivers.CII.ValueConverter
 
         private bool isConfigured;
 
+        /// <summary>
+        /// Units by their DLMS unit code (enumeration of the register's scaler_unit).
+        /// </summary>
         private static Dictionary<int, string> UnitNames = new Dictionary<int, string>
         {
-            { 1, "W" },
-            { 2, "W/h" },
-            { 3, "VA" },
-            { 4, "V/ h" },
-            { 5, "var" },
-            { 6, "var / h" },
-            { 7, "A" },
-            { 8, "As" },
-            { 9, "V" },
-            { 10, "Vs" },
-            { 11, "V/m" },
-            { 12, "A/m" },
-            { 13, "Wb" },
-            { 14, "Wb" },
-            { 15, "ohm" },
-            { 16, "ohm" },
-            { 17, "H" },
-            { 18, "H" },
-            { 19, "Notused" },
-            { 20, "C" },
-            { 21, "J / h" },
-            { 22, "m³" },
-            { 23, "m³ / s" },
-            { 24, "m³ / h" },
-            { 25, "m³ (working condition)" },
-            { 26, "m³ (working condition) /s" },
-            { 27, "m³ (working condition) /h" },
-            { 28, "Nm³" },
-            { 29, "Nm³ / s" },
-            { 30, "Nm³ / h" },
-            { 31, "l" },
-            { 32, "kg / s" },
-            { 33, "N" },
-            { 34, "Nm" },
-            { 35, "Pa" },
-            { 36, "Bar" },
-            { 37, "J" },
-            { 38, " J/ s " },
-            { 39, "deg C" },
-            { 40, "Wh/m³" },
-            { 41, "J/m³" },
-            { 42, "Atm" },
-            { 43, "m³/(m³" },
-            { 44, "Percent" },
-            { 45, "Ah" },
-            { 46, "kg" },
-            { 47, "Is not defined" },
-            { 48, "Time" },
-            { 49, "Date" },
-            { 50, "Month / Year" },
-            { 51, "Quantity (counter)" },
-            { 52, "dB" },
-            { 53, "m3C" },
-            { 54, "Currency" },
-            { 55, "Is not defined" },
-            { 56, "Is not defined" },
-            { 57, "Reactive energy half-cycle" },
-            { 60, "Fluid flow" },
-            { 61, "W" },
-            { 62, "VAr" },
-            { 63, "Var" },
-            { 64, "Var/ h" },
-            { 65, "Var" },
-            { 70, "Technological parameter" },
-            { 71, "Technological parameter" },
-            { 72, "Technological parameter" },
-            { 253, "reserved" },
-            { 254, "reserved" },
-            { 255, "reserved" }
+            { 1, "a" },
+            { 2, "mo" },
+            { 3, "wk" },
+            { 4, "d" },
+            { 5, "h" },
+            { 6, "min" },
+            { 7, "s" },
+            { 8, "°" },
+            { 9, "°C" },
+            { 10, "currency" },
+            { 11, "m" },
+            { 12, "m/s" },
+            { 13, "m³" },
+            { 14, "m³" },
+            { 15, "m³/h" },
+            { 16, "m³/h" },
+            { 17, "m³/d" },
+            { 18, "m³/d" },
+            { 19, "l" },
+            { 20, "kg" },
+            { 21, "N" },
+            { 22, "Nm" },
+            { 23, "Pa" },
+            { 24, "bar" },
+            { 25, "J" },
+            { 26, "J/h" },
+            { 27, "W" },
+            { 28, "VA" },
+            { 29, "var" },
+            { 30, "Wh" },
+            { 31, "VAh" },
+            { 32, "varh" },
+            { 33, "A" },
+            { 34, "C" },
+            { 35, "V" },
+            { 36, "V/m" },
+            { 37, "F" },
+            { 38, "Ω" },
+            { 39, "Ωm²/m" },
+            { 40, "Wb" },
+            { 41, "T" },
+            { 42, "A/m" },
+            { 43, "H" },
+            { 44, "Hz" },
+            { 45, "1/(Wh)" },
+            { 46, "1/(varh)" },
+            { 47, "1/(VAh)" },
+            { 48, "V²h" },
+            { 49, "A²h" },
+            { 50, "kg/s" },
+            { 51, "S" },
+            { 52, "K" },
+            { 53, "1/(V²h)" },
+            { 54, "1/(A²h)" },
+            { 55, "1/m³" },
+            { 56, "%" },
+            { 57, "Ah" },
+            { 60, "Wh/m³" },
+            { 61, "J/m³" },
+            { 62, "mol %" },
+            { 63, "g/m³" },
+            { 64, "Pa s" },
+            { 65, "J/kg" },
+            { 66, "g/cm²" },
+            { 67, "atm" },
+            { 70, "dBm" },
+            { 71, "dBµV" },
+            { 72, "dB" },
+            { 253, "" },
+            { 254, "" },
+            { 255, "" }
         };
 
         public override bool TryToConvertValue(object valueToConvert, out object convertedValue)
         {
             try
             {
-                int v = int.Parse(valueToConvert.ToString());
-                convertedValue = string.Format("", v * Math.Pow(10.0, scaler), UnitNames[unitCode]);
+                decimal factor = 1m;
+                for (int i = 0; i < Math.Abs(scaler); i++)
+                {
+                    factor = scaler > 0 ? factor * 10m : factor / 10m;
+                }
+                double v = (double)(Convert.ToDecimal(valueToConvert, CultureInfo.InvariantCulture) * factor);
+                convertedValue = string.Format("{0} {1}", v, UnitNames[unitCode]).TrimEnd();
                 return true;
             }
             catch (Exception)

@@ -18,14 +18,14 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
     /// Holds no instance state, so one call never affects another except through the stream
     /// position they share.
     /// </summary>
-    public class AXDRConverter
+    public static class AXDRConverter
     {
         public const byte OptionalValue = 0;
         public const byte OptionalValuePresent = 1;
 
         #region Signed Integers
 
-        public static sbyte ToSByte(MemoryStream stream)
+        public static sbyte ToSByte(this MemoryStream stream)
         {
             return (sbyte)stream.ReadByte();
         }
@@ -35,28 +35,28 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// first, then reverse it so that BitConverter, which works least significant byte first on
         /// little-endian hosts, rebuilds the value.
         /// </summary>
-        public static Int16 ToInt16(MemoryStream stream)
+        public static Int16 ToInt16(this MemoryStream stream)
         {
             byte[] Temp = new byte[2];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToInt16(Temp.Reverse().ToArray(), 0);
         }
 
-        public static Int32 ToInt32(MemoryStream stream)
+        public static Int32 ToInt32(this MemoryStream stream)
         {
             byte[] Temp = new byte[4];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToInt32(Temp.Reverse().ToArray(), 0);
         }
 
-        public static Int64 ToInt64(MemoryStream stream)
+        public static Int64 ToInt64(this MemoryStream stream)
         {
             byte[] Temp = new byte[8];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToInt64(Temp.Reverse().ToArray(), 0);
         }
 
-        public static byte[] GetBytes(sbyte value)
+        public static byte[] GetBytes(this sbyte value)
         {
             return new byte[] { (byte)value };
         }
@@ -66,19 +66,19 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// flip them so the most significant byte is written first, for example 0x1234 becomes 12
         /// 34.
         /// </summary>
-        public static byte[] GetBytes(Int16 value)
+        public static byte[] GetBytes(this Int16 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(2).Reverse().ToArray();
         }
 
-        public static byte[] GetBytes(Int32 value)
+        public static byte[] GetBytes(this Int32 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(4).Reverse().ToArray();
         }
 
-        public static byte[] GetBytes(Int64 value)
+        public static byte[] GetBytes(this Int64 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(8).Reverse().ToArray();
@@ -88,13 +88,13 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Reversing all four IEEE 754 bytes gives the big-endian single, so 1.0f is written as 3F
         /// 80 00 00.
         /// </summary>
-        public static byte[] GetBytes(float value)
+        public static byte[] GetBytes(this float value)
         {
             return BitConverter.GetBytes(value)
                 .Reverse().ToArray();
         }
 
-        public static byte[] GetBytes(double value)
+        public static byte[] GetBytes(this double value)
         {
             return BitConverter.GetBytes(value)
                 .Reverse().ToArray();
@@ -103,64 +103,64 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
 
         #region Unsigned Integers
 
-        public static byte ToByte(MemoryStream stream)
+        public static byte ToByte(this MemoryStream stream)
         {
             return (byte)stream.ReadByte();
         }
 
-        public static UInt16 ToUInt16(MemoryStream stream)
+        public static UInt16 ToUInt16(this MemoryStream stream)
         {
             byte[] Temp = new byte[2];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToUInt16(Temp.Reverse().ToArray(), 0);
         }
 
-        public static UInt32 ToUInt32(MemoryStream stream)
+        public static UInt32 ToUInt32(this MemoryStream stream)
         {
             byte[] Temp = new byte[4];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToUInt32(Temp.Reverse().ToArray(), 0);
         }
 
-        public static UInt64 ToUInt64(MemoryStream stream)
+        public static UInt64 ToUInt64(this MemoryStream stream)
         {
             byte[] Temp = new byte[8];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToUInt64(Temp.Reverse().ToArray(), 0);
         }
 
-        public static float ToFloat(MemoryStream stream)
+        public static float ToFloat(this MemoryStream stream)
         {
             byte[] Temp = new byte[4];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToSingle(Temp.Reverse().ToArray(), 0);
         }
 
-        public static double ToDouble(MemoryStream stream)
+        public static double ToDouble(this MemoryStream stream)
         {
             byte[] Temp = new byte[8];
             stream.Read(Temp, 0, Temp.Length);
             return BitConverter.ToDouble(Temp.Reverse().ToArray(), 0);
         }
 
-        public static byte[] GetBytes(byte value)
+        public static byte[] GetBytes(this byte value)
         {
             return new byte[] { (byte)value };
         }
 
-        public static byte[] GetBytes(UInt16 value)
+        public static byte[] GetBytes(this UInt16 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(2).Reverse().ToArray();
         }
 
-        public static byte[] GetBytes(UInt32 value)
+        public static byte[] GetBytes(this UInt32 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(4).Reverse().ToArray();
         }
 
-        public static byte[] GetBytes(UInt64 value)
+        public static byte[] GetBytes(this UInt64 value)
         {
             return BitConverter.GetBytes(value)
                 .Take(8).Reverse().ToArray();
@@ -172,7 +172,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// 05. With min -200 and max 100, the larger of the two signed widths is 2, so -1 becomes
         /// FF FF.
         /// </summary>
-        public static byte[] GetBytesInteger(Int64 value, Int64 min, Int64 max)
+        public static byte[] GetBytesInteger(this Int64 value, Int64 min, Int64 max)
         {
             if (min > max)
             {
@@ -207,7 +207,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// header byte of 0x80 ORed with the byte count, followed by that many two's-complement
         /// bytes. For example, 200 needs 2 bytes and becomes 82 00 C8, and -1 becomes 81 FF.
         /// </summary>
-        public static byte[] GetBytesInteger(Int64 value)
+        public static byte[] GetBytesInteger(this Int64 value)
         {
             if ((value >= 0) && (value < 128))
             {
@@ -233,7 +233,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// second. Bytes 9 and 10 are fixed, and byte 11 is 0x80 only when the host reports
         /// daylight saving time for dt.
         /// </summary>
-        public static byte[] GetBytesDateTime(DateTime dt)
+        public static byte[] GetBytesDateTime(this DateTime dt)
         {
             byte[] b = new byte[12];
 
@@ -260,7 +260,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return b;
         }
 
-        public static DateTime ToDateTime(MemoryStream stream)
+        public static DateTime ToDateTime(this MemoryStream stream)
         {
             byte[] b = new byte[12];
             stream.Read(b, 0, b.Length);
@@ -272,7 +272,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// read as zero. Month and day are taken as they are, so a value out of range makes the
         /// DateTime constructor throw ArgumentOutOfRangeException.
         /// </summary>
-        public static DateTime ToDateTime(byte[] buf)
+        public static DateTime ToDateTime(this byte[] buf)
         {
             if (buf.Length != 12)
             {
@@ -294,7 +294,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return dt;
         }
 
-        public static DateTime ToDate(MemoryStream stream)
+        public static DateTime ToDate(this MemoryStream stream)
         {
             byte[] b = new byte[5];
             stream.Read(b, 0, b.Length);
@@ -304,7 +304,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// <summary>
         /// Reads the 5-byte layout that GetBytesDate writes. Byte 4, the day of week, is not used.
         /// </summary>
-        public static DateTime ToDate(byte[] buf)
+        public static DateTime ToDate(this byte[] buf)
         {
             if (buf.Length != 5)
             {
@@ -320,7 +320,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return dt;
         }
 
-        public static DateTime ToTime(MemoryStream stream)
+        public static DateTime ToTime(this MemoryStream stream)
         {
             byte[] b = new byte[4];
             stream.Read(b, 0, b.Length);
@@ -331,7 +331,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Each of the four bytes is used as it is, and the date part is fixed at 1 January of year
         /// 1. The last byte counts hundredths, so 12 becomes 120 ms.
         /// </summary>
-        public static DateTime ToTime(byte[] buf)
+        public static DateTime ToTime(this byte[] buf)
         {
             if (buf.Length != 4)
             {
@@ -349,7 +349,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         }
 
 
-        public static byte[] GetBytesDate(DateTime dt)
+        public static byte[] GetBytesDate(this DateTime dt)
         {
             byte[] b = new byte[5];
 
@@ -362,7 +362,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return b;
         }
 
-        public static byte[] GetBytesTime(DateTime dt)
+        public static byte[] GetBytesTime(this DateTime dt)
         {
             return new byte[4]
             {
@@ -378,7 +378,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// bytes land at the right-hand end of an 8-byte buffer, and the left side is then padded
         /// to 64 bits.
         /// </summary>
-        public static Int64 ToInteger(MemoryStream stream, Int64 min, Int64 max)
+        public static Int64 ToInteger(this MemoryStream stream, Int64 min, Int64 max)
         {
             if (min >= 0)
             {
@@ -413,7 +413,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// itself the value. Otherwise its low 7 bits give the byte count, and the bytes are
         /// sign-extended as in the ranged reader, so 81 FF gives -1 and 82 00 C8 gives 200.
         /// </summary>
-        public static Int64 ToInteger(MemoryStream stream)
+        public static Int64 ToInteger(this MemoryStream stream)
         {
             int TagAndSize = stream.ReadByte();
             if ((TagAndSize & 0x80) == 0x00)
@@ -440,7 +440,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
 
         #region Boolean
 
-        public static byte[] GetBytes(bool value)
+        public static byte[] GetBytes(this bool value)
         {
             return new byte[1] { (value ? (byte)0x01 : (byte)0x00) };
         }
@@ -449,7 +449,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Any non-zero byte reads as true. A ReadByte result of -1 at the end of the stream reads
         /// as false.
         /// </summary>
-        public static Boolean ToBoolean(MemoryStream stream)
+        public static Boolean ToBoolean(this MemoryStream stream)
         {
             return ((Boolean)(stream.ReadByte() > 0));
         }
@@ -458,12 +458,12 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
 
         #region Enum
 
-        public static byte[] GetBytesEnum(byte value)
+        public static byte[] GetBytesEnum(this byte value)
         {
             return new byte[1] { (byte)value };
         }
 
-        public static byte ToEnunm(MemoryStream stream)
+        public static byte ToEnunm(this MemoryStream stream)
         {
             return (byte)stream.ReadByte();
         }
@@ -477,7 +477,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// significant bit down, so "101" with size 3 gives A0. Only the character '1' sets a bit.
         /// Positions beyond the end of the string stay zero.
         /// </summary>
-        public static byte[] GetBytesBitstring(string bitString, int size)
+        public static byte[] GetBytesBitstring(this string bitString, int size)
         {
             byte[] b = new byte[size / 8 + ((size % 8 == 0) ? 0 : 1)];
 
@@ -503,7 +503,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Reads ceil(size/8) bytes but emits only the first size bits. The padding bits in the
         /// last byte are dropped.
         /// </summary>
-        public static string ToBitstring(MemoryStream stream, int size)
+        public static string ToBitstring(this MemoryStream stream, int size)
         {
             byte[] b = new byte[size / 8 + ((size % 8 == 0) ? 0 : 1)];
             stream.Read(b, 0, b.Length);
@@ -537,7 +537,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// The length prefix counts bits, not bytes. Ten bits therefore give the prefix 0A followed
         /// by two data bytes.
         /// </summary>
-        public static byte[] GetBytesBitString(string bitString)
+        public static byte[] GetBytesBitString(this string bitString)
         {
             int Size = bitString.Length;
             byte[] Tag = GetBytesVariableSize(Size);
@@ -547,7 +547,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return bytes;
         }
 
-        public static string ToBitstring(MemoryStream stream)
+        public static string ToBitstring(this MemoryStream stream)
         {
             // At the end of the stream, ReadByte returns -1. Masking that leaves a count of 127,
             // so ToVariableSize throws. A four-byte prefix with its top bit set yields a negative
@@ -571,7 +571,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// itself, so the caller must already supply exactly the number of bytes the fixed field
         /// needs.
         /// </summary>
-        public static byte[] GetBytesOctetArray(byte[] value, int size)
+        public static byte[] GetBytesOctetArray(this byte[] value, int size)
         {
             if (size == -1)
             {
@@ -587,7 +587,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             }
         }
 
-        public static byte[] GetBytesHexString(string hexString, int size)
+        public static byte[] GetBytesHexString(this string hexString, int size)
         {
             // The hex text is turned into bytes first, so the prefix counts bytes: "0A1B" becomes
             // 02 0A 1B.
@@ -607,7 +607,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             }
         }
 
-        public static byte[] GetBytesVisibleString(string graphicString,
+        public static byte[] GetBytesVisibleString(this string graphicString,
             int size)
         {
             // The length prefix is taken from the ASCII byte count.
@@ -633,7 +633,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// A size of -1 means the length comes from a prefix, and that length is checked against
         /// the bytes left in the stream. A fixed size is read without that check.
         /// </summary>
-        public static string ToVisibleString(MemoryStream
+        public static string ToVisibleString(this MemoryStream
             stream, int size)
         {
             if (size == -1)
@@ -647,7 +647,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return System.Text.Encoding.ASCII.GetString(temp);
         }
 
-        public static string ToUTF8String(MemoryStream
+        public static string ToUTF8String(this MemoryStream
             stream, int size)
         {
             if (size == -1)
@@ -664,7 +664,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// <summary>
         /// The prefix counts UTF-8 bytes, not characters, so "é" is written as 02 C3 A9.
         /// </summary>
-        public static byte[] GetBytesUTF8String(string utf8String, int size)
+        public static byte[] GetBytesUTF8String(this string utf8String, int size)
         {
             byte[] value = System
                 .Text.Encoding
@@ -684,7 +684,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             }
         }
 
-        public static byte[] ToOctetArray(MemoryStream stream, int size)
+        public static byte[] ToOctetArray(this MemoryStream stream, int size)
         {
             if (size == -1)
             {
@@ -697,7 +697,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             return temp;
         }
 
-        public static string ToHexString(MemoryStream stream, int size)
+        public static string ToHexString(this MemoryStream stream, int size)
         {
             if (size == -1)
             {
@@ -714,29 +714,29 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// BitConverter.ToString gives pairs such as "0A-1B". Removing the dashes leaves uppercase
         /// "0A1B", the form ToByteArray accepts.
         /// </summary>
-        public static string ToHexString(byte[] bytes)
+        public static string ToHexString(this byte[] bytes)
         {
             return BitConverter.ToString(bytes).Replace("-", "");
         }
 
         public static byte[] ArrayGetBytes(
-            object data, int size)
+            this object data, int size)
         {
             return new byte[0];
         }
 
-        public static byte[] ArrayGetBytes(object data)
+        public static byte[] ArrayGetBytes(this object data)
         {
             int Size = 0x00;
             return ArrayGetBytes(data, Size);
         }
 
-        public static object ToArray(MemoryStream stream, int size)
+        public static object ToArray(this MemoryStream stream, int size)
         {
             return null;
         }
 
-        public static object ToArray(MemoryStream stream)
+        public static object ToArray(this MemoryStream stream)
         {
             int Size = 0x00;
             return ToArray(stream, Size);
@@ -751,7 +751,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// smallest count of big-endian bytes that holds the value. For example, 300 is not below
         /// 256 but is below 65536, so it becomes 82 01 2C.
         /// </summary>
-        public static byte[] GetBytesVariableSize(int size)
+        public static byte[] GetBytesVariableSize(this int size)
         {
             if (size < 128)
             {
@@ -787,7 +787,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Reverses GetBytesVariableSize. The following bytes are right-aligned in a 4-byte buffer,
         /// so 82 01 2C becomes 00 00 01 2C and then 300.
         /// </summary>
-        public static int ToVariableSize(MemoryStream stream)
+        public static int ToVariableSize(this MemoryStream stream)
         {
             int TagAndSize = stream.ReadByte();
             if ((TagAndSize & 0x80) == 0x00)
@@ -823,7 +823,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// Each round adds one byte and widens the limit to the next all-ones value (FF, FFFF, and
         /// so on), so 300 returns 2 and 255 returns 1.
         /// </summary>
-        public static int GetUnsignedByteCountForValue(ulong value)
+        public static int GetUnsignedByteCountForValue(this ulong value)
         {
             ulong comparer = 0xFF;
             int size = 0x01;
@@ -842,7 +842,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// The limits for each size are the positive signed maxima (7F, 7FFF, ...). A negative
         /// value is measured by its magnitude, so 100 gives 1, while -200 and -128 both give 2.
         /// </summary>
-        public static int GetIntegerByteCountForValue(Int64 value)
+        public static int GetIntegerByteCountForValue(this Int64 value)
         {
             if (value < 0)
             {
@@ -867,7 +867,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// 16, so "0A1B" becomes 0A 1B. A string of odd length makes Substring throw on the final
         /// single character.
         /// </summary>
-        public static byte[] ToByteArray(String hex)
+        public static byte[] ToByteArray(this String hex)
         {
             return Enumerable.Range(0, hex.Length)
                 .Where(x => x % 2 == 0)

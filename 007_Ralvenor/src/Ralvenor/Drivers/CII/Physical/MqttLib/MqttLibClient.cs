@@ -1,12 +1,9 @@
 using MQTTnet;
-using MQTTnet.Client;
 using NLog;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Options;
+using System.Buffers;
 using Ralvenor.Drivers.CII.Physical.Model;
 using System.Threading;
 using Ralvenor.Libraries.Helpers;
@@ -28,7 +25,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
         public event EventHandler<MqttMsgModel> OnMessageReceived;
 
         private IMqttClient _client;
-        private IMqttClientOptions _mqttClientOptions;
+        private MqttClientOptions _mqttClientOptions;
         private PhysicalSettingsMqtt _settings;
         private List<string> _subscribeTopics;
         private const string mqttLibSemantic = "MqttClient";
@@ -38,19 +35,19 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
         {
             try
             {
-                log.Write(LogLevel.Info, "Start mqtt", Log.LogarQueue, LogDirectionType.Bidirectional);
+                log.Write(LogLevel.Info, "Start mqtt", mqttLibSemantic, LogDirectionType.Bidirectional);
                 _settings = settings;
                 _subscribeTopics = subscribeTopics;
                 _stopReconnecting = false;
                 _mqttClientOptions = new MqttClientOptionsBuilder()
                     .WithClientId(_settings.ClientId)
                     .WithTcpServer(_settings.Server, _settings.Port)
-                    .WithCommunicationTimeout(TimeSpan.FromSeconds(_settings.MqttComTimeoutSec))
+                    .WithTimeout(TimeSpan.FromSeconds(_settings.MqttComTimeoutSec))
                     .Build();
-               _client = new MqttFactory().CreateMqttClient();
-               _client.UseConnectedHandler(OnMqttClientConnected);
-               _client.UseApplicationMessageReceivedHandler(MqttClient_ApplicationMessageReceived);
-               _client.DisconnectedHandler = new MqttClientDisconnectedHandlerDelegate(OnMqttClientDisconnected);
+               _client = new MqttClientFactory().CreateMqttClient();
+               _client.ConnectedAsync += OnMqttClientConnected;
+               _client.ApplicationMessageReceivedAsync += MqttClient_ApplicationMessageReceived;
+               _client.DisconnectedAsync += OnMqttClientDisconnected;
                await _client.ConnectAsync(_mqttClientOptions, CancellationToken.None); //do 1 try
             }
             catch (Exception ex)
@@ -66,7 +63,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
             var message = new MqttApplicationMessageBuilder()
                       .WithTopic(topic)
                       .WithPayload(payload)
-                      .WithExactlyOnceQoS()
+                      .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce)
                       .Build();
 
             await InternalPublishAsync(message, throwExceptionOnError);
@@ -76,7 +73,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
             var message = new MqttApplicationMessageBuilder()
                       .WithTopic(topic)
                       .WithPayload(payload)
-                      .WithExactlyOnceQoS()
+                      .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce)
                       .Build();
 
             await InternalPublishAsync(message, throwExceptionOnError);
@@ -116,11 +113,11 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
 
         private async Task SubscribeAllAsync()
         {
-            log.Write(LogLevel.Debug, $"Subscribe to {mqttLibSemantic}...", Log.LogarQueue, LogDirectionType.Bidirectional);
+            log.Write(LogLevel.Debug, $"Subscribe to {mqttLibSemantic}...", mqttLibSemantic, LogDirectionType.Bidirectional);
             foreach (string subTopic in _subscribeTopics)
             {
                 await _client.SubscribeAsync(new MqttTopicFilterBuilder().WithTopic(subTopic).Build());
-                log.Write(LogLevel.Debug, $"{mqttLibSemantic} subscribed topic '{subTopic}'", Log.LogarQueue, LogDirectionType.Bidirectional);
+                log.Write(LogLevel.Debug, $"{mqttLibSemantic} subscribed topic '{subTopic}'", mqttLibSemantic, LogDirectionType.Bidirectional);
             }
             OnServerConnected?.Invoke(this, null);
         }
@@ -135,7 +132,7 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
                     return;
                 }
 
-                log.Write(LogLevel.Error, $"{mqttLibSemantic} disconnected, reconnecting...", Log.LogarQueue, LogDirectionType.Bidirectional);
+                log.Write(LogLevel.Error, $"{mqttLibSemantic} disconnected, reconnecting...", mqttLibSemantic, LogDirectionType.Bidirectional);
                 Thread.Sleep(TimeSpan.FromSeconds(_settings.MqttReconnectDelaySec));
 
                 await _client.ConnectAsync(_mqttClientOptions, CancellationToken.None);
@@ -144,17 +141,19 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
 
         }
 
-        private void MqttClient_ApplicationMessageReceived(MqttApplicationMessageReceivedEventArgs e)
+        private Task MqttClient_ApplicationMessageReceived(MqttApplicationMessageReceivedEventArgs e)
         {
+            byte[] payload = e.ApplicationMessage.Payload.ToArray();
             MqttMsgModel model = new MqttMsgModel
             {
                 Topic = e.ApplicationMessage.Topic,
-                PayloadBytes = e.ApplicationMessage.Payload,
-                PayloadString = e.ApplicationMessage.Payload?.GetBytesAsStringOrHexData()
+                PayloadBytes = payload,
+                PayloadString = payload.GetBytesAsStringOrHexData()
             };
 
-            log.Write(LogLevel.Debug, $"RX from Server Topic '{model.Topic}' Payload {model.PayloadString}", Log.LogarQueue, LogDirectionType.Bidirectional);
+            log.Write(LogLevel.Debug, $"RX from Server Topic '{model.Topic}' Payload {model.PayloadString}", mqttLibSemantic, LogDirectionType.Bidirectional);
             OnMessageReceived?.Invoke(this, model);
+            return Task.CompletedTask;
         }
 
 

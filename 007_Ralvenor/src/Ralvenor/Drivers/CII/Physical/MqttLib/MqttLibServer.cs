@@ -2,6 +2,7 @@ using MQTTnet;
 using MQTTnet.Server;
 using NLog;
 using System;
+using System.Buffers;
 using System.Threading.Tasks;
 using StringData;
 using Ralvenor.Drivers.CII.Physical.Model;
@@ -58,14 +59,14 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
 
                     var optionsBuilder = new MqttServerOptionsBuilder()
                         .WithDefaultEndpoint()
-                        .WithDefaultEndpointPort(settings.Port)
-                        .WithConnectionValidator(a => LogValidateConnection(a))
-                        .WithApplicationMessageInterceptor(a => LogApplicationMessage(a));
+                        .WithDefaultEndpointPort(settings.Port);
 
-                    var mqttFactory = new MqttFactory();
-                    var mqttServer = mqttFactory.CreateMqttServer();
+                    var mqttFactory = new MqttServerFactory();
+                    var mqttServer = mqttFactory.CreateMqttServer(optionsBuilder.Build());
+                    mqttServer.ValidatingConnectionAsync += LogValidateConnection;
+                    mqttServer.InterceptingPublishAsync += LogApplicationMessage;
 
-                    await mqttServer.StartAsync(optionsBuilder.Build());
+                    await mqttServer.StartAsync();
 
                     serverStarted = true;
                 }
@@ -81,21 +82,21 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
         /// <summary>
         /// Logmessage, when a new message was received
         /// </summary>
-        private void LogApplicationMessage(MqttApplicationMessageInterceptorContext context)
+        private Task LogApplicationMessage(InterceptingPublishEventArgs context)
         {
-            var payload = context.ApplicationMessage?.Payload == null
-                ? null
-                : context.ApplicationMessage?.Payload.GetBytesAsStringOrHexData();
+            var payload = context.ApplicationMessage?.Payload.ToArray().GetBytesAsStringOrHexData();
             packetCounter++;
             logger.Write(LogLevel.Debug, string.Format(StringTable.DecodedString84(), packetCounter, System.DateTime.Now, context.ClientId) + StringTable.DecodedString85() + context.ApplicationMessage?.Topic + StringTable.DecodedString79() + payload + StringTable.DecodedString86() + string.Format(StringTable.DecodedString87(), context.ApplicationMessage?.ResponseTopic, context.ApplicationMessage?.QualityOfServiceLevel, context.ApplicationMessage?.Retain), StringTable.DecodedString83());
+            return Task.CompletedTask;
         }
 
         /// <summary>
         /// Logmessage, when a new connection was established
         /// </summary>
-        private static void LogValidateConnection(MqttConnectionValidatorContext context)
+        private static Task LogValidateConnection(ValidatingConnectionEventArgs context)
         {
-            logger.Write(LogLevel.Debug, StringTable.DecodedString81() + context.ClientId + StringTable.DecodedString82() + context.Endpoint, StringTable.DecodedString83());
+            logger.Write(LogLevel.Debug, StringTable.DecodedString81() + context.ClientId + StringTable.DecodedString82() + context.RemoteEndPoint, StringTable.DecodedString83());
+            return Task.CompletedTask;
         }
     }
 }

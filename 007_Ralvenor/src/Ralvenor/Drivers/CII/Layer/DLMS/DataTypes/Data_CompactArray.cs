@@ -93,7 +93,7 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 		
 		public DlmsDataBaseDTO ToDataTransferObject()
         {
-            var items = new List<DlmsDataBaseDTO>();           
+            var items = Expand().Select(element => element.ToDataTransferObject()).ToList();
             return new DlmsValuesCollectionDTO(Description, DataType, items);
         }
         #endregion
