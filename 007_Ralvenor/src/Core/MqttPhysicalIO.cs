@@ -76,10 +76,11 @@ namespace Core
                 while (rxBuffer.Count < bytesToRead)
                 {
                     int remainingMs = timeout - (int)watch.ElapsedMilliseconds;
-                    if (remainingMs <= 0 || !Monitor.Wait(rxBuffer, remainingMs) && rxBuffer.Count < bytesToRead)
+                    if (remainingMs <= 0)
                     {
                         throw new ApplicationException($"Timeout: {bytesToRead} bytes expected, {rxBuffer.Count} received over MQTT.");
                     }
+                    Monitor.Wait(rxBuffer, remainingMs);
                 }
                 byte[] data = rxBuffer.GetRange(0, bytesToRead).ToArray();
                 rxBuffer.RemoveRange(0, bytesToRead);
