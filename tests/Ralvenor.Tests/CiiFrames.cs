@@ -58,6 +58,28 @@ namespace Ralvenor.Tests
             return apdu.ToArray();
         }
 
+        /// <summary>
+        /// A consumer-information-1 push: structure { push object list, octet-string device ID, double-long-unsigned energy }.
+        /// </summary>
+        public static byte[] ConsumerInformationPush(uint energyWh, string deviceId = "SN123")
+        {
+            var apdu = new List<byte> { 0x0F, 0x00, 0x00, 0x00, 0x01, 0x00, 0x02, 0x03, 0x01, 0x03 };
+            apdu.AddRange(PushObject(40, new byte[] { 0x00, 0x08, 0x19, 0x09, 0x00, 0xFF }));
+            apdu.AddRange(PushObject(1, new byte[] { 0x00, 0x00, 0x60, 0x01, 0x00, 0xFF }));
+            apdu.AddRange(PushObject(3, new byte[] { 0x01, 0x01, 0x01, 0x08, 0x00, 0xFF }));
+            apdu.Add(0x09);
+            apdu.AddRange(Length(deviceId.Length));
+            apdu.AddRange(Encoding.ASCII.GetBytes(deviceId));
+            apdu.Add(0x06);
+            apdu.AddRange(BitConverter.GetBytes(energyWh).Reverse());
+            return apdu.ToArray();
+        }
+
+        private static byte[] PushObject(ushort classId, byte[] obis)
+        {
+            return new byte[] { 0x02, 0x04, 0x12, 0x00, (byte)classId, 0x09, 0x06 }.Concat(obis).Concat(new byte[] { 0x0F, 0x02, 0x12, 0x00, 0x00 }).ToArray();
+        }
+
         public static byte[] Length(int length) => length < 128 ? new[] { (byte)length } : new byte[] { 0x81, (byte)length };
 
         public static byte[] GeneralBlockTransfer(int blockNumber, bool last, byte[] block)

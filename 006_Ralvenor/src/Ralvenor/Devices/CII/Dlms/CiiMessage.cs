@@ -8,7 +8,6 @@ using Newtonsoft.Json.Linq;
 using Ralvenor.Devices.CII.DataProfile.Model;
 using Ralvenor.Devices.CII.Dlms.CosemClasses;
 using Ralvenor.Devices.CII.Dlms.DTO;
-using Ralvenor.Devices.CII.Dlms.Interfaces;
 using Ralvenor.Devices.CII.Dlms.Obis;
 using Ralvenor.Devices.CII.Dlms.Obis.Model;
 using Ralvenor.Drivers.CII.Helpers;

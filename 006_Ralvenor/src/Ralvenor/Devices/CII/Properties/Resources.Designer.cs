@@ -48,6 +48,12 @@ namespace Ralvenor.Devices.CII.Properties {
             }
         }
         
+        public static string AppEx_ObisDefNotFound {
+            get {
+                return ResourceManager.GetString("AppEx_ObisDefNotFound", resourceCulture);
+            }
+        }
+        
         public static string TxtDeviceCiiMessageReceived {
             get {
                 return ResourceManager.GetString("TxtDeviceCiiMessageReceived", resourceCulture);

@@ -31,7 +31,7 @@ namespace Ralvenor.Devices.CII.Dlms.Obis
         {
             var result = ObisCodes?.FirstOrDefault(w => w.ObisCodeHex == obisCodeHex && w.AttributeId == attributeId);
             if (throwExceptionIfNotFound && result == null)
-                throw new ApplicationException(Resources.AppEx_ObisDefNotFound + obisCodeHex.ConvertToVisible());
+                throw new ApplicationException(Resources.AppEx_ObisDefNotFound + ObisHelper.ConvertToVisible(obisCodeHex));
             return result;
         }
 
