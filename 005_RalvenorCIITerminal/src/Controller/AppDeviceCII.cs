@@ -159,7 +159,7 @@ namespace Ralvenor.CIITerminal.Controller
                     BaudrateSwitchTimeMs = 2000
                 };
 
-                _deviceCII.OpenConnection(dsP, PhysicalIoType.SERIAL_PORT, dsEn, true);
+                _deviceCII.OpenConnection(dsP, PhysicalIoType.Serial, dsEn, true);
             }
             else if (connectedMeter.Connection is ConnectByMqttModel conm)
             {
@@ -168,10 +168,10 @@ namespace Ralvenor.CIITerminal.Controller
                 {
                     Server = conm.MqttServer,
                     Port = conm.MqttPort,
-                    StartBroker = conm.BrokerType == ConnectByMqttModel.MessageBrokerType.Internal
+                    StartBroker = conm.BrokerType == ConnectByMqttModel.MessageBrokerType.UseIntegratedBroker
                 };
 
-                _deviceCII.OpenConnection(dsP, PhysicalIoType.MQTT, dsEn, true);
+                _deviceCII.OpenConnection(dsP, PhysicalIoType.Mqtt, dsEn, true);
             }
             else
             {
@@ -280,7 +280,7 @@ namespace Ralvenor.CIITerminal.Controller
         /// </summary>
         private void DeviceCII_OnCiiMessageReceived(object sender, CiiMessage receivedMessage)
         {
-            CommonData.ReceivedCiiMessages.Add(receivedMessage);
+            System.Windows.Application.Current.Dispatcher.Invoke(() => CommonData.ReceivedCiiMessages.Add(receivedMessage));
             _flagResetTimer.Interval = CONST_TIMER_RESET_FADEOUT_MS;
         }
 

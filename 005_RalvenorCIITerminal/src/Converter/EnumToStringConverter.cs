@@ -155,7 +155,7 @@ namespace Ralvenor.CIITerminal.Converter
                 {
                     switch ((Libraries.CIITerminal.Settings.Model.EncryptionModel.EncryptionTypes)enumvalue)
                     {
-                        case Libraries.CIITerminal.Settings.Model.EncryptionModel.EncryptionTypes.NoEncryption:
+                        case Libraries.CIITerminal.Settings.Model.EncryptionModel.EncryptionTypes.None:
                             return Resources.TxtEnumNoCiphering;
 
                         case Libraries.CIITerminal.Settings.Model.EncryptionModel.EncryptionTypes.EncryptionOnly:
@@ -176,22 +176,22 @@ namespace Ralvenor.CIITerminal.Converter
                 {
                     switch ((Devices.CII.Dlms.Obis.Model.PushTypes)enumvalue)
                     {
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIUndef:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.Undef:
                             return Resources.TxtEnumCiiUndef;
 
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIConsumerMessage:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.ConsumerMessage:
                             return Resources.TxtEnumConsumerMessage;
 
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIConsumerInfo1:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.ConsumerInformation1:
                             return Resources.TxtEnumConsumerInfo1;
 
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIConsumerInfo2:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.ConsumerInformation2:
                             return Resources.TxtEnumConsumerInfo2;
 
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIConsumerInfo3:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.ConsumerInformation3:
                             return Resources.TxtEnumConsumerInfo3;
 
-                        case Devices.CII.Dlms.Obis.Model.PushTypes.CIIConsumerInfo4:
+                        case Devices.CII.Dlms.Obis.Model.PushTypes.ConsumerInformation4:
                             return Resources.TxtEnumConsumerInfo4;
 
                         default:
@@ -203,13 +203,13 @@ namespace Ralvenor.CIITerminal.Converter
                 {
                     switch ((Drivers.CII.Helpers.AuthCheckResultType)enumvalue)
                     {
-                        case Drivers.CII.Helpers.AuthCheckResultType.AuthCheckDisabled:
+                        case Drivers.CII.Helpers.AuthCheckResultType.AuthDisabled:
                             return Resources.TxtEnumAuthDisabled;
 
-                        case Drivers.CII.Helpers.AuthCheckResultType.AuthCheckPassed:
+                        case Drivers.CII.Helpers.AuthCheckResultType.CheckPassed:
                             return Resources.TxtEnumAuthCheckPassed;
 
-                        case Drivers.CII.Helpers.AuthCheckResultType.AuthCheckFailed:
+                        case Drivers.CII.Helpers.AuthCheckResultType.CheckFailed:
                             return Resources.TxtEnumAuthCheckFailed;
 
                         default:

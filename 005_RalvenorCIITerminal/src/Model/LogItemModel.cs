@@ -1,8 +1,9 @@
 using System.Windows.Media;
-using Helpers = Ralvenor.Libraries.Helpers;
 
 namespace Ralvenor.CIITerminal.Model
 {
+	using Helpers = Ralvenor.Libraries.Helpers;
+
 	public class LogItemModel
 	{
 		public string Timestamp { get; set; }

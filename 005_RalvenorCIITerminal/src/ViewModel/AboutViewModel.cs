@@ -126,7 +126,7 @@ namespace Ralvenor.CIITerminal.ViewModel
                         _logger.Info("Run application update '" + updator.Data.CheckedVersion + "' -> '" + updator.Data.NewVersion + "'");
                         _logger.Info("Installation file: '" + updator.Data.DownloadFilePath + "'");
 
-                      Process.Start(updator.Data.DownloadFilePath);
+                      Process.Start(new ProcessStartInfo(updator.Data.DownloadFilePath) { UseShellExecute = true });
                       Application.Current.Shutdown();
                 }
             }
@@ -236,7 +236,7 @@ namespace Ralvenor.CIITerminal.ViewModel
 
             _logger.Trace("Show MyDocuments directory: " + path);
 
-            Process.Start(path);
+            Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
         }
 
     }

@@ -124,13 +124,13 @@ namespace Ralvenor.CIITerminal.ViewModel
         // ==============================================================================================================================================
         private void Show_1_StartView()
         {
-            bool showNextStepButton = false;
+            bool isMqttIntfEnabled = true;
 
             _currentView = CurrentViewType._1_StartView;
             UpdateWizardModel();
 
             WizardStartViewModel startView   = SimpleIoc.Default.GetInstance<WizardStartViewModel>();
-            startView.InitDialog(WizardModel, Meter, showNextStepButton, _startedForReconfiguration);
+            startView.InitDialog(WizardModel, Meter, isMqttIntfEnabled, _startedForReconfiguration);
 
             CurrentWizardViewModel = startView;
         }        

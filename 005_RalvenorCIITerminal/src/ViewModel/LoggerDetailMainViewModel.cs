@@ -118,9 +118,12 @@ namespace Ralvenor.CIITerminal.ViewModel
         {
             try
             {
-                string cSvDir = CIITerminal.Controller.AppDirectory.Instance.GetApplicationDirectory("CsvData");
+                // The folder AppDeviceCII writes to: the configured export path when it exists
+                string cSvDir = CIITerminal.Controller.AppLoader.Instance.TerminalSettings.CsvSettings.CsvExportPath;
+                if (string.IsNullOrEmpty(cSvDir) || !System.IO.Directory.Exists(cSvDir))
+                    cSvDir = CIITerminal.Controller.AppDirectory.Instance.GetApplicationDirectory("CsvData");
 
-                System.Diagnostics.Process.Start(cSvDir);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(cSvDir) { UseShellExecute = true });
             }
             catch (Exception ex)
             {

@@ -56,7 +56,7 @@ namespace Ralvenor.CIITerminal.ViewModel
         {
             LogLevelType.Trace,
             LogLevelType.Info,
-            LogLevelType.Error
+            LogLevelType.Debug
         };
 
 
@@ -215,7 +215,7 @@ namespace Ralvenor.CIITerminal.ViewModel
         /// </summary>
         private void ButtonNextCommandHandler()
         {
-            _navigationService.NavigateTo(NavigationMainViewType.SettingsView, "MenuItemConnectionSettings");
+            _navigationService.NavigateTo(NavigationMainViewType.NavigationView, Items.Home.NavigationKey);
         }
 
 
@@ -276,7 +276,7 @@ namespace Ralvenor.CIITerminal.ViewModel
             //
             if (e.PropertyName == PropertyNameHelper.GetPropertyName<Libraries.CIITerminal.Settings.Model.LoggerModel>(x => x.ApplicationLogLevel))
             {
-                AppLogger.SetLogLevel(LogTargetType.Application, JsonAppSettings.Logger.ApplicationLogLevel, enabled: true);
+                AppLogger.SetLogLevel(LogTargetType.Application, JsonAppSettings.Logger.ApplicationLogLevel, activateImmediatly: true);
             }
         }
 

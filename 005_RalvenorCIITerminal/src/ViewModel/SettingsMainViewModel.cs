@@ -5,7 +5,6 @@ using System;
 using Ralvenor.CIITerminal.Helpers;
 using Ralvenor.CIITerminal.Model;
 using Ralvenor.CIITerminal.Services;
-using Ralvenor.CIITerminal.View;
 
 namespace Ralvenor.CIITerminal.ViewModel
 {

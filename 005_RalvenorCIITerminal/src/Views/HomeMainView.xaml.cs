@@ -21,12 +21,12 @@ namespace Ralvenor.CIITerminal.Views
         {
             (MenuItemConnect.DataContext as SubMenuEntryViewModel).InitValues(
                 "MenuItemHomeConnect",
-                Resources.TxtHomeSubMenuConnect,
+                Properties.Resources.TxtHomeSubMenuConnect,
                 "cabledata",
                 NavigationMainViewType.HomeView);
             (MenuItemDatalogger.DataContext as SubMenuEntryViewModel).InitValues(
                 "MenuItemHomeDatalogger",
-                Resources.TxtHomeSubMenuDatalogger,
+                Properties.Resources.TxtHomeSubMenuDatalogger,
                 "gauge",
                 NavigationMainViewType.HomeView);
 

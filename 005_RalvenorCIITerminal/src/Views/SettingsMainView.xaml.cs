@@ -23,7 +23,7 @@ namespace Ralvenor.CIITerminal.Views
         {
             (MenuItemGuiSettings.DataContext as SubMenuEntryViewModel).InitValues(
                 nameof(MenuItemGuiSettings),
-                Resources.TxtSubMenuGuiSettings,
+                Properties.Resources.TxtSubMenuGuiSettings,
                 "monitoredit",
                 NavigationMainViewType.SettingsView);
             (ContentDockPanel.DataContext as SettingsMainViewModel).NavigateToCurrentView();

@@ -75,7 +75,7 @@ namespace Ralvenor.CIITerminal.ViewModel.Dialogs.CfgWizard
 
 			if (Meter.Connection is ConnectBySerialModel)
 			{
-				if ((Meter.Connection as ConnectBySerialModel).SerialConnectionType == ConnectBySerialModel.SerialConnectionTypes.SerialOpticalHead)
+				if ((Meter.Connection as ConnectBySerialModel).SerialConnectionType == ConnectBySerialModel.SerialConnectionTypes.OpticalHead)
 				{
 					IsOpticalHeadSelected = true;
 				}
@@ -99,7 +99,7 @@ namespace Ralvenor.CIITerminal.ViewModel.Dialogs.CfgWizard
 					{
 						Meter.Connection = new ConnectBySerialModel();
 					}
-					(Meter.Connection as ConnectBySerialModel).SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.SerialTxRx;
+					(Meter.Connection as ConnectBySerialModel).SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.WiredMbus;
 					(Meter.Connection as ConnectBySerialModel).LoadDefaultValues();
 					WizardModel.IsNextButtonEnabled = true;
 					break;
@@ -109,7 +109,7 @@ namespace Ralvenor.CIITerminal.ViewModel.Dialogs.CfgWizard
 					{
 						Meter.Connection = new ConnectBySerialModel();
 					}
-					(Meter.Connection as ConnectBySerialModel).SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.SerialOpticalHead;
+					(Meter.Connection as ConnectBySerialModel).SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.OpticalHead;
 					(Meter.Connection as ConnectBySerialModel).LoadDefaultValues();
 					WizardModel.IsNextButtonEnabled = true;
 					break;
