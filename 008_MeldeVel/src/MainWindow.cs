@@ -13,7 +13,6 @@ using System.Diagnostics;
 using System.Windows.Interop;
 using System.Security.AccessControl;
 using MeldeVel.Properties;
-using MeldeVel.Resources;
 using System.Globalization;
 
 

@@ -1,6 +1,7 @@
 using GalaSoft.MvvmLight;
 using Ralvenor.AppStartArguments.Model;
 using MeldeVel.Model.Interfaces;
+using Ralvenor.Std.Libraries.Providers.Registration.Utils;
 
 namespace MeldeVel.Model
 {
@@ -16,6 +17,12 @@ namespace MeldeVel.Model
             get { return _Args; }
             set { Set(() => Args, ref _Args, value); }
         }
+
+        /// <summary>Registration functions on the registration files directory, set at start.</summary>
+        public ToolFunctions ToolFuntions { get; set; }
+
+        /// <summary>The same registration functions, as the registration steps call them.</summary>
+        public ToolFunctions RalvenorAction => ToolFuntions;
 
         public void Reset()
         {

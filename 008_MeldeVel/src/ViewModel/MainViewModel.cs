@@ -7,7 +7,6 @@ using MeldeVel.Properties;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
 using System.Windows;
-using Ralvenor.Std.Libraries.Providers.Registration.Logger;
 using System;
 using System.Diagnostics;
 using Ralvenor.Std.Libraries.Providers.Registration.Utils;

@@ -1,0 +1,20 @@
+namespace MeldeVel
+{
+    public static class Consts
+    {
+        public const string NEW_LINE = "\n";
+        public const string SPACE = " ";
+        public const string HYPHEN = "-";
+        public const string QUOTE_1 = "(";
+        public const string QUOTE_2 = ")";
+        public const string LANGUAGE_EN = "en";
+        public const string LANGUGE_DE = "de";
+    }
+
+    public static class NewLines
+    {
+        public static readonly string NewLine1 = System.Environment.NewLine;
+        public static readonly string NewLine2 = NewLine1 + NewLine1;
+        public static readonly string NewLine7 = string.Concat(System.Linq.Enumerable.Repeat(NewLine1, 7));
+    }
+}

@@ -1,0 +1,7 @@
+namespace MeldeVel.Model.Interfaces
+{
+    public interface IDataModel
+    {
+        void Reset();
+    }
+}

@@ -1,0 +1,11 @@
+using MeldeVel.Model;
+
+namespace MeldeVel.Services.Interfaces
+{
+    public interface IGuiDataService
+    {
+        ApplicationModel GetCommonModel();
+
+        void ResetDataModels();
+    }
+}
