@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows;
 using NLog;
@@ -24,7 +25,18 @@ namespace Ralvenor.CIITerminal
             ShutdownMode = ShutdownMode.OnExplicitShutdown;
 
             RalvenorLicenseProvider.LicenseFilesDirectory = AppDirectory.Instance.GetApplicationDirectory("License", true);
-            if (!AppLicense.Instance.CheckLicense())
+            bool isLicenseValid;
+            try
+            {
+                isLicenseValid = AppLicense.Instance.CheckLicense();
+            }
+            catch (LicenseException ex)
+            {
+                _logger.Warn(ex.Message);
+                isLicenseValid = false;
+            }
+
+            if (!isLicenseValid)
             {
                 MessageBox.Show("No valid license found in " + RalvenorLicenseProvider.LicenseFilesDirectory, "CII Terminal", MessageBoxButton.OK, MessageBoxImage.Error);
                 Shutdown();

@@ -280,7 +280,7 @@ namespace Ralvenor.CIITerminal.Controller
         /// </summary>
         private void DeviceCII_OnCiiMessageReceived(object sender, CiiMessage receivedMessage)
         {
-            System.Windows.Application.Current.Dispatcher.Invoke(() => CommonData.ReceivedCiiMessages.Add(receivedMessage));
+            System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => CommonData.ReceivedCiiMessages.Add(receivedMessage)));
             _flagResetTimer.Interval = CONST_TIMER_RESET_FADEOUT_MS;
         }
 
