@@ -9,7 +9,7 @@ namespace MeldeVel
         internal static string GetString21() => " exception occurred.";
         internal static string GetString22() => "Unhandled exception in {0} {1}";
         internal static string GetString23() => "The exception dialog could not be shown.";
-        internal static string GetString24() => "src/MainWindow.xaml";
+        internal static string GetString24() => "MainWindow.xaml";
         internal static string GetString25() => "/MeldeVel;component/src/App.xaml";
         internal static string GetString26() => "AppDomain";
         internal static string GetString27() => "Dispatcher";

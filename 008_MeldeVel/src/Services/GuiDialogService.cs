@@ -12,7 +12,7 @@ using Ralvenor.Std.Libraries.Providers.Registration.Model;
 namespace MeldeVel.Services
 {
     /// <summary>
-    /// Shows the tool's dialogs as modal windows over the main window.
+    /// Shows the tool's dialogs as windows over the main window.
     /// </summary>
     public class GuiDialogService : IGuiDialogService
     {
@@ -61,11 +61,14 @@ namespace MeldeVel.Services
             var viewModel = SimpleIoc.Default.GetInstance<WebrequestDialogViewModel>();
             viewModel.InitDialog(webrequestData);
             viewModel.StartWebrequest();
-            ShowDialog(Resources.TxtDlgRegistrationIsRunning, () => viewModel);
-            OnWebserviceDialogClosed?.Invoke(this, viewModel.IsRegistrationPassed);
+            ShowDialog(Resources.TxtDlgRegistrationIsRunning, () => viewModel,
+                () => OnWebserviceDialogClosed?.Invoke(this, viewModel.IsRegistrationPassed));
         }
 
-        private static void ShowDialog(string title, Func<object> createContent)
+        /// <summary>
+        /// Shows a modal window, or, with onClosed, a window that returns at once and calls onClosed when the user closes it.
+        /// </summary>
+        private static void ShowDialog(string title, Func<object> createContent, Action onClosed = null)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -86,7 +89,13 @@ namespace MeldeVel.Services
                 {
                     window.Owner = Application.Current.MainWindow;
                 }
-                window.ShowDialog();
+                if (onClosed == null)
+                {
+                    window.ShowDialog();
+                    return;
+                }
+                window.Closed += (sender, args) => onClosed();
+                window.Show();
             });
         }
     }
