@@ -44,8 +44,10 @@ namespace Ralvenor.Libraries.Helpers
             // At least we need any level or "#", so for example; /A/B/+/# needs to have at least 4 levels.
             var subscribedTopicLevelsCount = subscribedTopicLevels.Last().Equals(Properties.Resources.MQTT_MULTI_LEVEL_WILCARD) ? subscribedTopicLevels.Length - 1 : subscribedTopicLevels.Length;
 
-            // Subscribed levels needs to be smaller or equal than received otherwise no match.
-            if (receivedTopicLevels.Length < subscribedTopicLevelsCount)
+            // Subscribed levels needs to be smaller or equal than received otherwise no match;
+            // without a closing "#" they need to be the same count.
+            if (receivedTopicLevels.Length < subscribedTopicLevelsCount
+                || (subscribedTopicLevelsCount == subscribedTopicLevels.Length && receivedTopicLevels.Length != subscribedTopicLevelsCount))
             {
                 return false;
             }

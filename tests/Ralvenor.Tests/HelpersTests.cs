@@ -30,6 +30,7 @@ namespace Ralvenor.Tests
         [InlineData("/Test/AB/C", "/test/#/#", true)]
         [InlineData("/Test/AB/C", "/test/ab/d", false)]
         [InlineData("/Test/AB", "/test/ab/c", false)]
+        [InlineData("/Test/AB/C", "/test/ab", false)]
         [InlineData("/Test/AB/C", "/test/+/+/d/#", false)]
         public void MqttTopicsMatchSubscriptionsWithWildcards(string received, string subscribed, bool matches)
         {
