@@ -73,9 +73,12 @@ namespace Ralvenor.Tests
         [Fact]
         public void CsvFileLoggerWritesHeaderOnceAndRotatesAtMaxSize()
         {
+            string profiles = Path.Combine(Directory.CreateDirectory(folder).FullName, "profiles.json");
+            ProfileCatalog.Instance.Load(profiles);
             var logger = new CsvFileLogger(new FileLogSettings { IsEnabled = true, FilePath = folder, MaxFileSizeMB = 1 });
             var first = Receive(CiiFrames.ConsumerInformationPush(1));
             logger.Write(first);
+            Assert.Contains(first.DataProfile.CsvProfile.CsvFileName, File.ReadAllText(profiles));
             logger.Write(Receive(CiiFrames.ConsumerInformationPush(2)));
 
             string file = Path.Combine(folder, first.DataProfile.CsvProfile.CsvFileName);

@@ -71,6 +71,7 @@ namespace CsvFileLogging
             {
                 message.DataProfile.CsvProfile =
                     new CsvExport(message.PushType);
+                ProfileCatalog.Instance.Save();
             }
             logEntry = new CsvFileTarget(message.DataProfile.Guid, message.DataProfile.CsvProfile, csvHeader, Settings.FilePath);
             _logEntries.Add(logEntry);
