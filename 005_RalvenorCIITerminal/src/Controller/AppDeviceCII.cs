@@ -297,13 +297,14 @@ namespace Ralvenor.CIITerminal.Controller
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread and increments the counter on every expiry, including the
-        /// fade-out after a decoded message.
+        /// Runs on a thread-pool thread and increments the counter only when raw data was not
+        /// followed by a decoded message, not on the fade-out after a decoded message.
         /// </summary>
         private void OnFlagResetTimerExpired(object sender, ElapsedEventArgs e)
         {
             CommonData.IsReceivingData = false;
-            CommonData.DataReceiveErrorCounter++;
+            if (_flagResetTimer.Interval != CONST_TIMER_RESET_FADEOUT_MS)
+                CommonData.DataReceiveErrorCounter++;
         }
 
         #endregion

@@ -368,7 +368,7 @@ namespace Ralvenor.CIITerminal.ViewModel
             else
             {
                 // There are some meters available
-                if (SelectedMeter == null)
+                if (SelectedMeter == null || !AvailableMeters.Contains(SelectedMeter))
                 {
                     SelectedMeter = AvailableMeters.FirstOrDefault();
                 }

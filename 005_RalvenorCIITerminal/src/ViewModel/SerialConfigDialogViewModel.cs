@@ -54,6 +54,7 @@ namespace Ralvenor.CIITerminal.ViewModel
 
         private void LoadDefaultsForMbusCommandHandler()
         {
+            Model.SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.WiredMbus;
             Model.LoadDefaultValues();
         }
 
@@ -66,6 +67,7 @@ namespace Ralvenor.CIITerminal.ViewModel
 
         private void LoadDefaultsForOpticalCommandHeadHandler()
         {
+            Model.SerialConnectionType = ConnectBySerialModel.SerialConnectionTypes.OpticalHead;
             Model.LoadDefaultValues();
         }
         #endregion

@@ -24,7 +24,6 @@ namespace Ralvenor.CIITerminal.Model.SerialCom
         /// </summary>
         public ObservableCollection<StopBits> AvailableSerialStopBits { get; set; } = new ObservableCollection<StopBits>()
         {
-            StopBits.None,
             StopBits.One,
             StopBits.Two
         };
