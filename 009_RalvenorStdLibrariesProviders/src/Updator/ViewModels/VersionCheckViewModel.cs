@@ -23,7 +23,7 @@ namespace Ralvenor.Std.Libraries.Providers.Updator.ViewModels
                 _versionCompareResult = value;
                 NotifyOfPropertyChange(() => VersionCompareResult);
 
-                if (this.VersionCompareResult >= 0) {
+                if (this.VersionCompareResult < 0) {
                     this.ChangedText = Resources.TextNewVersionAvailable;
                 }
             }

@@ -8,7 +8,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Controller
     public class UpdateData
     {
         //Check for a newer version - info comes from an xml file 
-        public const string ConstProductUpdateInfoUrl = "http://updates.example/uploads/media/updates/";
+        public const string ConstProductUpdateInfoUrl = "https://updates.example/uploads/media/updates/";
 
         #region "Version Meta Data"
 

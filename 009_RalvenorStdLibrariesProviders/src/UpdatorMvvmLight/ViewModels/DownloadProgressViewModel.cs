@@ -54,6 +54,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.ViewModels
             }
             finally
             {
+                cancelClicked = false;
                 Downloader.DownloadProgressChanged -= OnMainWindowDownloadProgressChanged;
                 Downloader.DownloadCompleted -= OnMainWindowDownloadCompleted;
             }

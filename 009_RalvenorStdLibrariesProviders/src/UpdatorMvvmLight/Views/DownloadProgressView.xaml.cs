@@ -20,6 +20,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Views
 
         void VmOnDownloadFinished(object sender, bool b)
         {
+            ((DownloadProgressViewModel)sender).DownloadFinished -= VmOnDownloadFinished;
             Application.Current.Dispatcher.Invoke(() =>
             {
                 var window = Parent as Window;
