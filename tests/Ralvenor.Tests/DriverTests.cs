@@ -179,6 +179,7 @@ namespace Ralvenor.Tests
             byte[] dateTime = { 0x07, 0xEA, 0x03, 0x04, 0x03, 0x05, 0x06, 0x07, 0x00, 0x80, 0x00, 0x00 };
             IValueConverter toDateTime = new OctetStringToDateTime();
             Assert.Equal(new DateTime(2026, 3, 4, 5, 6, 7).ToString(), toDateTime.ValueToString("07EA", dateTime));
+            Assert.Equal(new byte[] { 0x07, 0xEA, 0x03, 0x04, 0x03 }, new Ralvenor.Drivers.CII.Layer.DLMS.DataTypes.Date(new DateTime(2026, 3, 4)).Encode());
         }
 
         [Fact]

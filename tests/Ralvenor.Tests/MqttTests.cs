@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -7,6 +8,7 @@ using DlmsReceiving;
 using MQTTnet;
 using Ralvenor.Drivers.CII.Helpers;
 using Ralvenor.Drivers.CII.Model;
+using Ralvenor.Drivers.CII.Physical.MqttLib;
 using Ralvenor.Drivers.CII.Physical.Model;
 using Xunit;
 
@@ -80,6 +82,19 @@ namespace Ralvenor.Tests
             {
                 physicalIO.CloseCommunication();
             }
+        }
+
+        [Fact]
+        public async Task DisposedClientDoesNotReconnect()
+        {
+            OpenWithIntegratedBroker().CloseCommunication();
+            var client = new MqttLibClient();
+            await client.StartClientAsync(new PhysicalSettingsMqtt { Server = "127.0.0.1", Port = Port, ClientId = "driver-" + Guid.NewGuid(), MqttReconnectDelaySec = 0 }, new List<string>(), true);
+            Assert.True(client.IsConnected());
+
+            client.Dispose();
+            await Task.Delay(500);
+            Assert.False(client.IsConnected());
         }
     }
 }

@@ -346,8 +346,8 @@ namespace Core
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(string.Format(Resources.TxtSrcAddress, GetSourceAddress().GetValue(true)));
-            sb.AppendLine(string.Format(Resources.TxtDestAddress, GetDestinationAddress().GetValue(true)));
+            sb.AppendLine(string.Format(Resources.TxtSrcAddress, GetSourceAddress()?.GetValue(true)));
+            sb.AppendLine(string.Format(Resources.TxtDestAddress, GetDestinationAddress()?.GetValue(true)));
             sb.Append(string.Format(Resources.TxtHdlcFcsReceived, GetFrameLength()));
 
             return sb.ToString();

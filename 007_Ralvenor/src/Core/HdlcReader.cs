@@ -90,7 +90,7 @@ namespace Core
             HdlcFrame.FrameKind rcFrame = frame.ParseFrame(data.ToArray());
 
             SetResponseFrame(rcFrame == HdlcFrame.FrameKind.Response);
-            SetFrameSummary(string.Format(Resources.TxtInfoForLogControlBytes, frame.GetDestinationAddress().GetValue(true)));
+            SetFrameSummary(string.Format(Resources.TxtInfoForLogControlBytes, frame.GetDestinationAddress()?.GetValue(true)));
             Logger.Write(LogLevel.Trace, Resources.TxtInfoForLogFrameContent + frame.ToString(), $"{CLogPrefix}_{(int)RetVal.LOADING.SES.GET_PHYSICAL_LAYER_SID}", ExtensionMethods.LogDirectionType.None);
 
             return frame.GetPayload();

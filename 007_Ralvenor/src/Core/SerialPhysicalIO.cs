@@ -209,7 +209,7 @@ namespace Core
                 num += serialPort.Read(array, num, numberOfBytes - num);
             }
             while (num < numberOfBytes && timeoutMs > HighResStopWatch());
-            rxDataPending = false;
+            rxDataPending = serialPort.BytesToRead > 0;
             if (num != numberOfBytes)
             {
                 throw new ApplicationException("Timeout. Device connected? No response.");

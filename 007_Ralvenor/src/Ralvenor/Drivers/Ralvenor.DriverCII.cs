@@ -269,6 +269,7 @@ public class DriverFTD2XXDyn
 		finally
 		{
 			isOpen = false;
+			deviceHandle = IntPtr.Zero;
 		}
 	}
 
@@ -405,12 +406,12 @@ public class DriverFTD2XXDyn
 		receiveEvent = new AutoResetEvent(initialState: false);
 		DataReceived += handler;
 		DriverFTD2XXDynWrapper.SetEventNotification(deviceHandle, mask, receiveEvent.SafeWaitHandle);
+		isReceiving = true;
 		receiveTask = Task.Factory.StartNew(ReceiveLoop);
 	}
 
 	private void ReceiveLoop()
 	{
-		isReceiving = true;
 		while (isReceiving)
 		{
 			try

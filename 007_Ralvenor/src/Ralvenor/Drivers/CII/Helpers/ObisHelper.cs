@@ -96,7 +96,7 @@ namespace Ralvenor.Drivers.CII.Helpers
                     return CONST_NON_VALID_OBIS_CODE;
 
                 uint OBISCode = 0;
-                if (uint.TryParse(valueStr, out OBISCode))
+                if (uint.TryParse(valueStr, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out OBISCode))
                     return OBISCode;
 
                 return ulong.Parse(valueStr, NumberStyles.HexNumber);

@@ -422,6 +422,12 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
             }
 
             TagAndSize &= 0x7F;
+            if (TagAndSize == 0 || TagAndSize > 8)
+            {
+                throw new AXDRConverterException("ToInteger",
+                    "Invalid variable length");
+            }
+
             byte[] temp = new byte[8];
             stream.Read(temp, 8 - TagAndSize, TagAndSize);
 

@@ -159,7 +159,9 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
 
         public async void Dispose()
         {
+            _stopReconnecting = true;
             if (_client != null) await _client.DisconnectAsync();
+            _client?.Dispose();
         }
 
 

@@ -85,8 +85,8 @@ namespace Ralvenor.Drivers.CII.Physical.MqttLib
         private Task LogApplicationMessage(InterceptingPublishEventArgs context)
         {
             var payload = context.ApplicationMessage?.Payload.ToArray().GetBytesAsStringOrHexData();
-            packetCounter++;
-            logger.Write(LogLevel.Debug, string.Format(StringTable.DecodedString84(), packetCounter, System.DateTime.Now, context.ClientId) + StringTable.DecodedString85() + context.ApplicationMessage?.Topic + StringTable.DecodedString79() + payload + StringTable.DecodedString86() + string.Format(StringTable.DecodedString87(), context.ApplicationMessage?.ResponseTopic, context.ApplicationMessage?.QualityOfServiceLevel, context.ApplicationMessage?.Retain), StringTable.DecodedString83());
+            int packetNumber = System.Threading.Interlocked.Increment(ref packetCounter);
+            logger.Write(LogLevel.Debug, string.Format(StringTable.DecodedString84(), packetNumber, System.DateTime.Now, context.ClientId) + StringTable.DecodedString85() + context.ApplicationMessage?.Topic + StringTable.DecodedString79() + payload + StringTable.DecodedString86() + string.Format(StringTable.DecodedString87(), context.ApplicationMessage?.ResponseTopic, context.ApplicationMessage?.QualityOfServiceLevel, context.ApplicationMessage?.Retain), StringTable.DecodedString83());
             return Task.CompletedTask;
         }
 

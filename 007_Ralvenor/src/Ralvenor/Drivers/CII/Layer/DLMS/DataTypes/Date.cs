@@ -47,7 +47,7 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 
         public byte[] Encode()
         {
-            return AXDRConverter.GetBytesDateTime(Value);
+            return AXDRConverter.GetBytesDate(Value);
         }
 
         public void Decode(MemoryStream stream)

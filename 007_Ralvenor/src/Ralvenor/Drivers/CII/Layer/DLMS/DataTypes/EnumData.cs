@@ -52,7 +52,9 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 
         public void Decode(MemoryStream stream)
         {
-            Value = (byte)stream.ReadByte();
+            int value = stream.ReadByte();
+            if (value < 0) throw new AXDRConverterException("EnumData", "End of stream");
+            Value = (byte)value;
         }
 
         public override string ToString()

@@ -3,6 +3,7 @@ using StringData;
 using System.IO;
 using Ralvenor.Drivers.CII.Interfaces;
 using Ralvenor.Drivers.CII.Model;
+using Ralvenor.Drivers.CII.Layer.AXDR;
 
 namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 {
@@ -33,7 +34,9 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
         }
         public virtual void Decode(MemoryStream stream)
         {
-            Value = (sbyte)stream.ReadByte();
+            int value = stream.ReadByte();
+            if (value < 0) throw new AXDRConverterException("Integer8", "End of stream");
+            Value = (sbyte)value;
         }
         public override string ToString()
         {

@@ -3,6 +3,7 @@ using Core;
 using StringData;
 using Ralvenor.Drivers.CII.Interfaces;
 using Ralvenor.Drivers.CII.Model;
+using Ralvenor.Drivers.CII.Layer.AXDR;
 
 namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 {
@@ -33,7 +34,9 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
         }
         public virtual void Decode(MemoryStream stream)
         {
-            Value = (byte)stream.ReadByte();
+            int value = stream.ReadByte();
+            if (value < 0) throw new AXDRConverterException("Unsigned8", "End of stream");
+            Value = (byte)value;
         }
 
         public override string ToString()
