@@ -44,10 +44,8 @@ namespace Ralvenor.Libraries.Helpers
             // At least we need any level or "#", so for example; /A/B/+/# needs to have at least 4 levels.
             var subscribedTopicLevelsCount = subscribedTopicLevels.Last().Equals(Properties.Resources.MQTT_MULTI_LEVEL_WILCARD) ? subscribedTopicLevels.Length - 1 : subscribedTopicLevels.Length;
 
-            // Subscribed levels needs to be smaller or equal than received otherwise no match;
-            // without a closing "#" they need to be the same count.
-            if (receivedTopicLevels.Length < subscribedTopicLevelsCount
-                || (subscribedTopicLevelsCount == subscribedTopicLevels.Length && receivedTopicLevels.Length != subscribedTopicLevelsCount))
+            // Subscribed levels needs to be smaller or equal than received otherwise no match.
+            if (receivedTopicLevels.Length < subscribedTopicLevelsCount)
             {
                 return false;
             }
@@ -68,7 +66,8 @@ namespace Ralvenor.Libraries.Helpers
                 }
             }
 
-            return true;
+            // No "#" was met, so the received topic may have no further levels.
+            return receivedTopicLevels.Length == subscribedTopicLevels.Length;
         }
 
         public static string GetBytesAsStringOrHexData(this byte[] payloadBytes)
