@@ -817,7 +817,7 @@ namespace Ralvenor.Drivers.CII.Layer.AXDR
         /// The count must be non-negative and no greater than Length minus Position. For example, a
         /// prefix of 10 with 4 bytes left throws before any data is read.
         /// </summary>
-        private static void EnsureAvailable(MemoryStream stream, long count, string method)
+        internal static void EnsureAvailable(MemoryStream stream, long count, string method)
         {
             if ((count < 0) || (count > stream.Length - stream.Position))
             {

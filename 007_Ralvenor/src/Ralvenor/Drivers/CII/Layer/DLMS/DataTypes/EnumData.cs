@@ -52,9 +52,8 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
 
         public void Decode(MemoryStream stream)
         {
-            int value = stream.ReadByte();
-            if (value < 0) throw new AXDRConverterException("EnumData", "End of stream");
-            Value = (byte)value;
+            AXDRConverter.EnsureAvailable(stream, 1, "EnumData");
+            Value = (byte)stream.ReadByte();
         }
 
         public override string ToString()

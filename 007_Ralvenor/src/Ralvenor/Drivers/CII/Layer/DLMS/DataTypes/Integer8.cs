@@ -34,9 +34,8 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
         }
         public virtual void Decode(MemoryStream stream)
         {
-            int value = stream.ReadByte();
-            if (value < 0) throw new AXDRConverterException("Integer8", "End of stream");
-            Value = (sbyte)value;
+            AXDRConverter.EnsureAvailable(stream, 1, "Integer8");
+            Value = (sbyte)stream.ReadByte();
         }
         public override string ToString()
         {

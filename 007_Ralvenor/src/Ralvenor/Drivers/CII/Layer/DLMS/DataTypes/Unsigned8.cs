@@ -34,9 +34,8 @@ namespace Ralvenor.Drivers.CII.Layer.DLMS.DataTypes
         }
         public virtual void Decode(MemoryStream stream)
         {
-            int value = stream.ReadByte();
-            if (value < 0) throw new AXDRConverterException("Unsigned8", "End of stream");
-            Value = (byte)value;
+            AXDRConverter.EnsureAvailable(stream, 1, "Unsigned8");
+            Value = (byte)stream.ReadByte();
         }
 
         public override string ToString()
