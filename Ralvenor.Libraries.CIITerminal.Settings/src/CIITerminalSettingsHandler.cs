@@ -53,9 +53,9 @@ namespace Ralvenor.Libraries.CIITerminal.Settings
         {
             try
             {
-                var j = GetFileAsJsonObjectEx();
+                var jsonData = GetFileAsJsonObjectEx();
 
-                CheckForMigration_V1_0_0_0(j);
+                CheckForMigration_V1_0_0_0(jsonData);
             }
             catch (Exception ex)
             { }
@@ -71,8 +71,8 @@ namespace Ralvenor.Libraries.CIITerminal.Settings
             {
                 path = Path.Combine(path, SettingsFileName);
             }
-            var myset = new CIITerminalSettingsDefinition();
-            base.Init(path, myset);
+            var settingsDefinition = new CIITerminalSettingsDefinition();
+            base.Init(path, settingsDefinition);
         }
 
         public override bool Save(ref string error)

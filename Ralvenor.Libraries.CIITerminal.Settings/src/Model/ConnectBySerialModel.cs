@@ -42,9 +42,9 @@ namespace Ralvenor.Libraries.CIITerminal.Settings.Model
 		}
 
 		private string _comPort = string.Empty;
-		private SerialDataBitTypes _dataBits = SerialDataBitTypes.EightBits;
+		private SerialDataBitTypes _dataBits = CONST_DEFAULT_DATABITS_ALL;
 		private Parity _parity = CONST_DEFAULT_PARITY_MBUS;
-		private StopBits _stopBits = StopBits.One;
+		private StopBits _stopBits = CONST_DEFAULT_STOPBITS_ALL;
 		/// <summary>
 		/// The field defaults match the wired M-Bus profile, and SerialConnectionType starts at
 		/// WiredMbus, the enum's first member.
@@ -212,10 +212,10 @@ namespace Ralvenor.Libraries.CIITerminal.Settings.Model
 		/// </summary>
 		public void LoadDefaultValues()
 		{
-			DataBits = SerialDataBitTypes.EightBits;
-			StopBits = StopBits.One;
-			Parity = SerialConnectionType == SerialConnectionTypes.WiredMbus ? Parity.Even : Parity.None;
-			Baudrate = SerialConnectionType == SerialConnectionTypes.WiredMbus ? BaudrateTypes.Baud2400 : BaudrateTypes.Baud9600;
+			DataBits = CONST_DEFAULT_DATABITS_ALL;
+			StopBits = CONST_DEFAULT_STOPBITS_ALL;
+			Parity = SerialConnectionType == SerialConnectionTypes.WiredMbus ? CONST_DEFAULT_PARITY_MBUS : CONST_DEFAULT_PARITY_OPTICAL;
+			Baudrate = SerialConnectionType == SerialConnectionTypes.WiredMbus ? CONST_DEFAULT_BAUDRATE_MBUS : CONST_DEFAULT_BAUDRATE_OPTICAL;
 		}
 
 		private string GetParityShortString()
