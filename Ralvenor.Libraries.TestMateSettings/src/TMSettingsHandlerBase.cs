@@ -23,7 +23,7 @@ namespace Ralvenor.Libraries.TestMateSettings
             }
             catch (System.Exception ex)
             {
-                error = ex.Message.ToString();
+                error = ex.Message;
             }
             return false;
         }
@@ -40,7 +40,7 @@ namespace Ralvenor.Libraries.TestMateSettings
             }
             catch (System.Exception ex)
             {
-                error = ex.Message.ToString();
+                error = ex.Message;
             } 
             return false;
         }
