@@ -12,16 +12,16 @@ namespace Ralvenor.AppStartArguments
             LaunchTool(pathOfRegistrationToolExe, args);
         }
 
-        private static void LaunchTool(string pathOfRegistrationToolExe, StartArgumentsBase args)
+        private static void LaunchTool(string pathOfToolExe, StartArgumentsBase args)
         {
             var dataJson = args.GetDataAsJson();
 
             var processStartInfo = new ProcessStartInfo
             {
-                FileName = Path.GetFullPath(pathOfRegistrationToolExe),
+                FileName = Path.GetFullPath(pathOfToolExe),
                 Arguments = LazyStringTable.GetCachedString0() + dataJson + LazyStringTable.GetCachedString0(),
                 WindowStyle = ProcessWindowStyle.Normal,
-                WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(pathOfRegistrationToolExe))
+                WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(pathOfToolExe))
             };
 
             Process.Start(processStartInfo);
