@@ -7,7 +7,7 @@ namespace Core {
     internal class ApduEnvelope {
 
         /// <summary>
-        /// Gets the Encrypted Data
+        /// The system title of the sender
         /// </summary>
         private OctetString encodedValue;
 
@@ -16,7 +16,7 @@ namespace Core {
             protected set { encodedValue = value; }
         }
 
-        public void Decode3(MemoryStream stream) {
+        public void Decode(MemoryStream stream) {
             this.EncodedValue = new OctetString();
             this.EncodedValue.Decode(stream);
         }

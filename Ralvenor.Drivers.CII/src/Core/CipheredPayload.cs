@@ -57,7 +57,7 @@ namespace Core {
         /// <summary>
         /// Decodes General-Global-Ciphering-APDU
         /// </summary>      
-        public void Decode2(MemoryStream stream) {
+        public void Decode(MemoryStream stream) {
             this.EncodedValue = new OctetString();
             this.EncodedValue.Decode(stream);
             MemoryStream headerStream = new MemoryStream(this.EncodedValue.ByteValue);

@@ -15,7 +15,7 @@ internal abstract class PduBase
 {
 	private const string PduName="PDU_Base";
 	private static readonly NLog.Logger Logger=NLog.LogManager.GetCurrentClassLogger();
-	public abstract void Decode4(byte[] data);
+	public abstract void Decode(byte[] data);
 
 	/// <summary>
 	///     A simple method to tell what tag PDU is

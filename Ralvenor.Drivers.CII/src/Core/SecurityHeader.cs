@@ -77,8 +77,8 @@ namespace Core {
         /// Decodes Security Suite 0 and 1 based on Security control bitwise value
         /// </summary>
         private SecurityLevel DecodeSecurityLevel(byte securityControlValue) {
-            bool isAuthenticated = (this.ControlByte & AuthenticationBit) == AuthenticationBit;
-            bool isEncrypted = (this.ControlByte & EncryptionBit) == EncryptionBit;
+            bool isAuthenticated = (securityControlValue & AuthenticationBit) == AuthenticationBit;
+            bool isEncrypted = (securityControlValue & EncryptionBit) == EncryptionBit;
             if (isAuthenticated & isEncrypted)
                 return SecurityLevel.AuthenticatedEncrypted;
             else if (isAuthenticated)

@@ -194,27 +194,27 @@ namespace Core
 
         private long HighResStopWatch()
         {
-            double v = (double)Stopwatch.Frequency / 1000.0;
-            return Convert.ToInt64((double)Stopwatch.GetTimestamp() / v);
+            double ticksPerMs = Stopwatch.Frequency / 1000.0;
+            return Convert.ToInt64(Stopwatch.GetTimestamp() / ticksPerMs);
         }
 
         private byte[] ReceiveBytes(int numberOfBytes, int timeout)
         {
             serialPort.ReadTimeout = timeout;
-            byte[] array = new byte[numberOfBytes];
-            int num = 0;
-            long timeoutMs = HighResStopWatch() + timeout * 3;
+            byte[] buffer = new byte[numberOfBytes];
+            int bytesRead = 0;
+            long deadlineMs = HighResStopWatch() + timeout * 3;
             do
             {
-                num += serialPort.Read(array, num, numberOfBytes - num);
+                bytesRead += serialPort.Read(buffer, bytesRead, numberOfBytes - bytesRead);
             }
-            while (num < numberOfBytes && timeoutMs > HighResStopWatch());
+            while (bytesRead < numberOfBytes && deadlineMs > HighResStopWatch());
             rxDataPending = serialPort.BytesToRead > 0;
-            if (num != numberOfBytes)
+            if (bytesRead != numberOfBytes)
             {
                 throw new ApplicationException("Timeout. Device connected? No response.");
             }
-            return array;
+            return buffer;
         }
 
         public void Dispose()

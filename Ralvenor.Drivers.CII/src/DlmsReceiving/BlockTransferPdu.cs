@@ -23,7 +23,7 @@ internal class BlockTransferPdu : PduBase
 	///     Gets available to dlms format
 	/// </summary>
 	public List<byte> BlockPayload { get; protected set; }
-	public override void Decode4(byte[] data)
+	public override void Decode(byte[] data)
 	{
 		var pdu=new BlockTransferHeader();
 		pdu.Parse(data.ToList());

@@ -20,7 +20,7 @@ internal class DataNotificationPdu : PduBase
 	public Date_Time DateTime { get; protected set; }
 
 	public DlmsLayer DlmsLayer { get; protected set; }
-	public override void Decode4(byte[] data)
+	public override void Decode(byte[] data)
 	{
 		InputStream=new MemoryStream(data);
 		DateTime=new Date_Time();

@@ -38,7 +38,7 @@ namespace DlmsReceiving
 
         private AuthCheckResultType authResult;
 
-        private string cipheringHeaderValue = string.Empty;
+        private string systemTitleHexString = string.Empty;
 
         /// <summary>
         /// Contains the name of this class, used for the purpose of writing the log.
@@ -102,7 +102,7 @@ namespace DlmsReceiving
                 logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString318() + BitConverter.ToString(receivedBytes.ToArray()), StringTable.DecodedString317(), LogDirectionType.Input);
 
                 this.authResult = AuthCheckResultType.AuthDisabled;
-                cipheringHeaderValue = string.Empty;
+                systemTitleHexString = string.Empty;
 
                 var frameBytes = hdlcReader.ParseFrame(receivedBytes);
                 frameSummary = hdlcReader.GetFrameSummary();
@@ -130,16 +130,16 @@ namespace DlmsReceiving
             try {
                 switch (PduBase.GetCommandType(plainBytes)) {
                     case CommandTypeTags.DataNotification:
-                        this.dataNotificationPdu.Decode4(plainBytes.ToArray());
+                        this.dataNotificationPdu.Decode(plainBytes.ToArray());
                         return this.HandleDataNotification(this.dataNotificationPdu);
 
                     case CommandTypeTags.GeneralBlockTransfer:
                         this.blockTransferPdu.ReassembleBlocks();
-                        this.blockTransferPdu.Decode4(this.plainBytes.ToArray());
+                        this.blockTransferPdu.Decode(this.plainBytes.ToArray());
                         return this.HandleBlockTransfer(this.blockTransferPdu);
 
                     case CommandTypeTags.GeneralGloCiphering:
-                        ((PduBase)this.globalCipheringPdu).Decode4(this.plainBytes.ToArray());
+                        this.globalCipheringPdu.Decode(this.plainBytes.ToArray());
                         return this.HandleGlobalCiphering(this.globalCipheringPdu);
 
                     default:
@@ -160,7 +160,7 @@ namespace DlmsReceiving
             notificationPdu.ReadDlmsLayer();
 
             this.CurrentMessage = new DlmsMessageDTO(dataNotificationPdu.DateTime.Value, authResult,
-                cipheringHeaderValue,
+                systemTitleHexString,
                 notificationPdu.DlmsLayer.ToDataTransferObject());
 
             logger.Write(NLog.LogLevel.Debug, string.Format(StringTable.DecodedString323(), this.frameSummary, notificationPdu.SourceAddress),
@@ -181,7 +181,7 @@ namespace DlmsReceiving
         private DecodeResultType HandleGlobalCiphering(GloCipheringPdu cipheringPdu) {
             plainBytes = cipheringPdu.Payload;
             authResult = cipheringPdu.AuthResult;
-            cipheringHeaderValue = cipheringPdu.CiphertextHeader.EncodedValue.Value;
+            systemTitleHexString = cipheringPdu.SystemTitle.EncodedValue.Value;
             return DecodeMessage();
         }
     }

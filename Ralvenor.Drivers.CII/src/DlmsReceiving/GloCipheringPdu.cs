@@ -24,8 +24,8 @@ internal class GloCipheringPdu : PduBase
 	private const string PduName="CIPH_PDU";
 	private DlmsSettingsEncryption _encryption;
 
-	public ApduEnvelope CiphertextHeader { get; protected set; }
-	public CipheredPayload SecurityHeader { get; protected set; }
+	public ApduEnvelope SystemTitle { get; protected set; }
+	public CipheredPayload CipheredPayload { get; protected set; }
 	public List<byte> Payload { get; protected set; }
 	public AuthCheckResultType AuthResult { get; protected set; }
 
@@ -34,7 +34,7 @@ internal class GloCipheringPdu : PduBase
 	{
 		this._encryption=encryption;
 	}
-	public override void Decode4(byte[] data)
+	public override void Decode(byte[] data)
 	{
 		Logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString281(), StringTable.DecodedString282());
 		var stream=new MemoryStream(data);
@@ -43,20 +43,20 @@ internal class GloCipheringPdu : PduBase
 			throw new Ralvenor.Drivers.CII.Layer.DLMS.Helpers.DlmsPduException(
 				StringTable.DecodedString283(), string.Format(StringTable.DecodedString284(), (byte)CommandTypeTags.GeneralGloCiphering));
 		}
-		CiphertextHeader=new ApduEnvelope();
-		CiphertextHeader.Decode3(stream);
-		SecurityHeader=new CipheredPayload();
-		SecurityHeader.Decode2(stream);
-		Logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString285()+BitConverter.ToString(CiphertextHeader.EncodedValue.ByteValue), StringTable.DecodedString282());
-		Logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString286()+BitConverter.ToString(SecurityHeader.EncodedValue.ByteValue), StringTable.DecodedString282());
-		Logger.Write(NLog.LogLevel.Debug, string.Format(StringTable.DecodedString287(), GetControlByteDescription(SecurityHeader.Header.SecurityMode)), StringTable.DecodedString282());
-		Payload=processGetMessageResult().ToList();
+		SystemTitle=new ApduEnvelope();
+		SystemTitle.Decode(stream);
+		CipheredPayload=new CipheredPayload();
+		CipheredPayload.Decode(stream);
+		Logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString285()+BitConverter.ToString(SystemTitle.EncodedValue.ByteValue), StringTable.DecodedString282());
+		Logger.Write(NLog.LogLevel.Debug, StringTable.DecodedString286()+BitConverter.ToString(CipheredPayload.EncodedValue.ByteValue), StringTable.DecodedString282());
+		Logger.Write(NLog.LogLevel.Debug, string.Format(StringTable.DecodedString287(), GetControlByteDescription(CipheredPayload.Header.SecurityMode)), StringTable.DecodedString282());
+		Payload=GetPlainPayload().ToList();
 	}
-	private byte[] processGetMessageResult()
+	private byte[] GetPlainPayload()
 	{
-		SecurityLevel securityOption=SecurityHeader.Header.SecurityMode;
+		SecurityLevel securityOption=CipheredPayload.Header.SecurityMode;
 		if(securityOption==SecurityLevel.None)
-			return SecurityHeader.GetCiphertext();
+			return CipheredPayload.GetCiphertext();
 		if(_encryption.EncryptionKey==null||_encryption.EncryptionKey.Count()==0)
 			throw new ApplicationException(StringTable.DecodedString288());
 		byte[] ciphered_text=new byte[0];
@@ -64,30 +64,30 @@ internal class GloCipheringPdu : PduBase
 		{
 		case SecurityLevel.Encrypted:
 		{
-			ciphered_text=GetSetPlainText(SecurityHeader.GetPlaintext(),0);
+			ciphered_text=GetSetPlainText(CipheredPayload.GetPlaintext(),0);
 			break;
 		}
 		case SecurityLevel.Authenticated:
-			ciphered_text=SecurityHeader.GetAuthenticationTag();
+			ciphered_text=CipheredPayload.GetAuthenticationTag();
 			break;
 		case SecurityLevel.AuthenticatedEncrypted:
-			ciphered_text=SecurityHeader.GetCiphertext();
+			ciphered_text=CipheredPayload.GetCiphertext();
 			break;
 		default:
 			throw new NotImplementedException(string.Format(StringTable.DecodedString289(), securityOption));
 		}
 		var initialization_vector=BuildNonce();
-		var additional_authentication_data=ComputeAuthenticationData(SecurityHeader);
-		byte[] wrappedKey=Decipher(ciphered_text,_encryption.EncryptionKey,initialization_vector,
+		var additional_authentication_data=ComputeAuthenticationData(CipheredPayload);
+		byte[] decipheredData=Decipher(ciphered_text,_encryption.EncryptionKey,initialization_vector,
 			additional_authentication_data,securityOption);
 		switch(securityOption)
 		{
 		case SecurityLevel.Encrypted:
-			return wrappedKey;
+			return decipheredData;
 		case SecurityLevel.AuthenticatedEncrypted:
-			return wrappedKey;
+			return decipheredData;
 		case SecurityLevel.Authenticated:
-			return SecurityHeader.GetPlaintext();
+			return CipheredPayload.GetPlaintext();
 		default:
 			throw new NotImplementedException(string.Format(StringTable.DecodedString290(), securityOption));
 		}
@@ -132,16 +132,16 @@ internal class GloCipheringPdu : PduBase
 	}
 	public byte[] BuildNonce()
 	{
-		byte[] header=this.CiphertextHeader.EncodedValue.ByteValue;
-		byte[] auth=this.SecurityHeader.Header.CounterBytes;
-		int remaining=header.Length+auth.Length;
-		if(remaining!=NonceLength)
+		byte[] systemTitle=this.SystemTitle.EncodedValue.ByteValue;
+		byte[] invocationCounter=this.CipheredPayload.Header.CounterBytes;
+		int length=systemTitle.Length+invocationCounter.Length;
+		if(length!=NonceLength)
 			throw new Ralvenor.Drivers.CII.Layer.DLMS.Helpers.DlmsPduException(
-				StringTable.DecodedString298(), string.Format(StringTable.DecodedString299(),NonceLength,remaining));
-		byte[] iv=new byte[remaining];
-		Buffer.BlockCopy(header,0,iv,0,header.Length);
-		Buffer.BlockCopy(auth,0,iv,header.Length,
-			auth.Length);
+				StringTable.DecodedString298(), string.Format(StringTable.DecodedString299(),NonceLength,length));
+		byte[] iv=new byte[length];
+		Buffer.BlockCopy(systemTitle,0,iv,0,systemTitle.Length);
+		Buffer.BlockCopy(invocationCounter,0,iv,systemTitle.Length,
+			invocationCounter.Length);
 		return iv;
 	}
 	private byte[] ComputeAuthenticationData(CipheredPayload content)
