@@ -41,7 +41,7 @@ namespace CsvFileLogging
         /// <remarks>
         /// If exists load collection from file.
         /// </remarks>
-        private const string CONST_MSG_IDT_JSON_KEY = "MsgIdt";
+        private const string CaptionProfileCatalog = "MsgIdt";
         internal void Load(string fileName)
         {
             try
@@ -54,7 +54,7 @@ namespace CsvFileLogging
             }
             catch (Exception e)
             {
-                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString247() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.None);
+                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString247() + e.Message, CaptionProfileCatalog, ExtensionMethods.LogDirectionType.None);
             }
         }
 
@@ -69,7 +69,7 @@ namespace CsvFileLogging
             }
             catch (Exception e)
             {
-                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString249() + e.Message, CONST_MSG_IDT_JSON_KEY, ExtensionMethods.LogDirectionType.None);
+                logger.Write(LogLevel.Warn, Resources2.StringTable.GetString249() + e.Message, CaptionProfileCatalog, ExtensionMethods.LogDirectionType.None);
             }
         }
 
@@ -104,11 +104,10 @@ namespace CsvFileLogging
         /// </remarks>
         internal int NextUniqueIdentifier()
         {
-            int defaultCounter = 10;
             List<int> actualIdentifiers = messageDataProfiles.Where(m => m.CsvProfile != null).Select(m => m.CsvProfile.UniqueIdentifier).ToList();
             if (actualIdentifiers.Count == 0)
-                return defaultCounter;
-            return actualIdentifiers.Max() + defaultCounter;
+                return CsvExport.CONST_CSV_IDENTIFIER_INCREMENT_VALUE;
+            return actualIdentifiers.Max() + CsvExport.CONST_CSV_IDENTIFIER_INCREMENT_VALUE;
         }
     }
 }

@@ -9,6 +9,6 @@ namespace Ralvenor.Devices.CII.Dlms
         internal const string AuthCheck = "Authentication check";
         internal const string ObisNotFound = "OBIS code unknown";
         internal const string DlmsDatatypes = "DLMS datatypes: ";
-        internal const string Enclosig = "|";
+        internal const string DatatypeSeparator = "|";
     }
 }

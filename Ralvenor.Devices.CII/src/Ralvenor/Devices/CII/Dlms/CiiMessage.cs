@@ -219,13 +219,13 @@ namespace Ralvenor.Devices.CII.Dlms
 
         private void SetDataProfile()
         {
-            DataProfile = ProfileCatalog.Instance.GetOrCreateProfile(PushType, GetCsvHeaderString());
+            DataProfile = ProfileCatalog.Instance.GetOrCreateProfile(PushType, GetDatatypesFingerprint());
         }
 
-        private string GetCsvHeaderString()
+        private string GetDatatypesFingerprint()
         {
             var dlmsTypesList = PayloadList.Select(q => q.DlmsValue.GetDatatypeString()).ToList();
-            return Captions.DlmsDatatypes + string.Join(Captions.Enclosig, dlmsTypesList) + Captions.Enclosig;
+            return Captions.DlmsDatatypes + string.Join(Captions.DatatypeSeparator, dlmsTypesList) + Captions.DatatypeSeparator;
         }
 
         private void ReplaceConverters()

@@ -10,7 +10,7 @@ namespace Ralvenor.Devices.CII.Dlms.Obis
         {
             get
             {
-                return convertObisToString(ObisCodeHex);
+                return ConvertObisToString(ObisCodeHex);
             }
         }
         public int AttributeId { get; private set; }
@@ -31,7 +31,7 @@ namespace Ralvenor.Devices.CII.Dlms.Obis
             ConverterParameter = converterParameter;
         }
 
-        private string convertObisToString(ulong obisCode)
+        private string ConvertObisToString(ulong obisCode)
         {
             return ObisHelper.ConvertToVisible(obisCode);
         }
