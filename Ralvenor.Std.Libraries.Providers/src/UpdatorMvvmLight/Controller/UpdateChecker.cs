@@ -56,8 +56,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Controller
             if (!_data.UpdateAvailable) return;
             var vOld = new Version(_data.CheckedVersion);
             var vNew = new Version(_data.NewVersion);
-            int x = vOld.CompareTo(vNew);
-            _data.UpdateAvailable = x != 0;
+            _data.UpdateAvailable = vOld.CompareTo(vNew) != 0;
         }
 
         private void CheckForNewVersionOnServer()
@@ -78,10 +77,10 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Controller
                     CheckElements(doc, _data.ApplicationNameToSearchFor);
                     if (!_data.UpdateAvailable)
                     {
-                        string searchfor = RemoveBaseFlag(_data.ApplicationNameToSearchFor);
-                        if (searchfor != _data.ApplicationNameToSearchFor)
+                        string nameWithoutBaseFlag = RemoveBaseFlag(_data.ApplicationNameToSearchFor);
+                        if (nameWithoutBaseFlag != _data.ApplicationNameToSearchFor)
                         {
-                            CheckElements(doc, searchfor);
+                            CheckElements(doc, nameWithoutBaseFlag);
                         }
                     }
                 }
@@ -98,20 +97,20 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Controller
             }
         }
 
-        private void CheckElements(XDocument doc, string thename)
+        private void CheckElements(XDocument doc, string productName)
         {
-            XElement value = doc.Element("Products").Descendants().FirstOrDefault(
+            XElement product = doc.Element("Products").Descendants().FirstOrDefault(
                 el => el.NodeType == System.Xml.XmlNodeType.Element
                       && el.Name == "Product"
-                      && el.Attribute("name").Value.ToLower().Equals(thename.ToLower()));
-            if (value != null)
+                      && el.Attribute("name").Value.ToLower().Equals(productName.ToLower()));
+            if (product != null)
             {
-                _data.UpdateUri = new Uri(value.Attribute("updateurl").Value);
-                _data.NewVersion = value.Attribute("version").Value;
-                _data.ChangeHistFile = value.Attribute("changehist").Value;
+                _data.UpdateUri = new Uri(product.Attribute("updateurl").Value);
+                _data.NewVersion = product.Attribute("version").Value;
+                _data.ChangeHistFile = product.Attribute("changehist").Value;
             }
 
-            _data.UpdateAvailable = value != null;
+            _data.UpdateAvailable = product != null;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Controller
             var uc = new VersionCheckView();
             var dataContext = SimpleIoc.Default.GetInstance<VersionCheckViewModel>();
             dataContext.Model.CurrentVersion = _data.CheckedVersion;
-            dataContext.Model.AvailableVersion = _data.NewVersion.ToString();
+            dataContext.Model.AvailableVersion = _data.NewVersion;
             dataContext.Model.CanUpdate = _data.UpdateAvailable;
             dataContext.Model.ChangeHistory = _data.UpdateAvailable ? _data.ChangeHistoryText : "No updates available";
 

@@ -44,8 +44,8 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.ViewModels
                     return;
                 }
 
-                Downloader.DownloadProgressChanged += OnMainWindowDownloadProgressChanged;
-                Downloader.DownloadCompleted += OnMainWindowDownloadCompleted;
+                Downloader.DownloadProgressChanged += OnDownloaderProgressChanged;
+                Downloader.DownloadCompleted += OnDownloaderDownloadCompleted;
                 await Downloader.Download();
                 System.Threading.Thread.Sleep(1000);
             }
@@ -55,15 +55,15 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.ViewModels
             finally
             {
                 cancelClicked = false;
-                Downloader.DownloadProgressChanged -= OnMainWindowDownloadProgressChanged;
-                Downloader.DownloadCompleted -= OnMainWindowDownloadCompleted;
+                Downloader.DownloadProgressChanged -= OnDownloaderProgressChanged;
+                Downloader.DownloadCompleted -= OnDownloaderDownloadCompleted;
             }
         }
 
-        private void OnMainWindowDownloadCompleted(object sender, bool e)
+        private void OnDownloaderDownloadCompleted(object sender, bool e)
             => DownloadFinished?.Invoke(this, e);
 
-        private void OnMainWindowDownloadProgressChanged(object sender, int e)
+        private void OnDownloaderProgressChanged(object sender, int e)
             => this.Model.ProgressValue = e;
 
         private void OnCancelClicked()

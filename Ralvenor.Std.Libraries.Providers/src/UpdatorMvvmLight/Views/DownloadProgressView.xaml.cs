@@ -18,7 +18,7 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Views
             (DataContext as DownloadProgressViewModel).DownloadFinished += VmOnDownloadFinished;
         }
 
-        void VmOnDownloadFinished(object sender, bool b)
+        void VmOnDownloadFinished(object sender, bool completed)
         {
             ((DownloadProgressViewModel)sender).DownloadFinished -= VmOnDownloadFinished;
             Application.Current.Dispatcher.Invoke(() =>
@@ -26,17 +26,17 @@ namespace Ralvenor.Std.Libraries.Providers.UpdatorMvvmLight.Views
                 var window = Parent as Window;
                 if (window != null)
                 {
-                    SetDialogResult(b, window);
+                    SetDialogResult(completed, window);
                     window.Close();
                 }
             });
         }
 
-        static void SetDialogResult(bool b, Window window)
+        static void SetDialogResult(bool completed, Window window)
         {
             try
             {
-                window.DialogResult = !b;
+                window.DialogResult = !completed;
             }
             catch (Exception )
             {
