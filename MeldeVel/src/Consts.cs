@@ -5,10 +5,10 @@ namespace MeldeVel
         public const string NEW_LINE = "\n";
         public const string SPACE = " ";
         public const string HYPHEN = "-";
-        public const string QUOTE_1 = "(";
-        public const string QUOTE_2 = ")";
+        public const string OPENING_BRACKET = "(";
+        public const string CLOSING_BRACKET = ")";
         public const string LANGUAGE_EN = "en";
-        public const string LANGUGE_DE = "de";
+        public const string LANGUAGE_DE = "de";
     }
 
     public static class NewLines

@@ -28,7 +28,7 @@ namespace MeldeVel
         /// <summary>
         /// Shared logger for startup failures and for every exception passed to HandleException.
         /// </summary>
-        private static readonly NLog.Logger s_lib = NLog.LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Guards InitializeComponent so the Startup handler is attached and the resources are
@@ -48,15 +48,10 @@ namespace MeldeVel
 
                 this.StartupUri = new System.Uri(ResourceStrings.GetString24(), System.UriKind.Relative);
 
-#line default
-#line hidden
                 System.Uri resourceLocater = new System.Uri(ResourceStrings.GetString25(), System.UriKind.Relative);
 
-#line 1 "..\..\App.xaml"
                 System.Windows.Application.LoadComponent(this, resourceLocater);
 
-#line default
-#line hidden
             }
         }
 
@@ -73,7 +68,7 @@ namespace MeldeVel
             }
             catch (Exception ex)
             {
-                s_lib.Error(ex);
+                Logger.Error(ex);
 
                 MessageBox.Show(ex.Message);
 
@@ -123,28 +118,28 @@ namespace MeldeVel
         /// is logged first. The finally block always logs the original exception, whether or not
         /// the dialog worked.
         /// </summary>
-        private void HandleException(Exception e, string sExceptionType)
+        private void HandleException(Exception e, string exceptionType)
         {
-            string sFormattedException = ResourceStrings.GetString20() + sExceptionType + ResourceStrings.GetString21();
+            string formattedException = ResourceStrings.GetString20() + exceptionType + ResourceStrings.GetString21();
 
             try
             {
                 System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
 
-                sFormattedException = string.Format(ResourceStrings.GetString22(), name.Name, name.Version);
+                formattedException = string.Format(ResourceStrings.GetString22(), name.Name, name.Version);
 
                 // The dialog service must already be registered in SimpleIoc; if it is not,
                 // GetInstance throws and the catch below logs it.
                 GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<MeldeVel.Services.Interfaces.IGuiDialogService>().ShowExceptionDialog(e);
             }
 
-            catch (Exception Ex)
+            catch (Exception dialogException)
             {
-                s_lib.Error(Ex, ResourceStrings.GetString23());
+                Logger.Error(dialogException, ResourceStrings.GetString23());
             }
             finally
             {
-                s_lib.Error(e, sFormattedException);
+                Logger.Error(e, formattedException);
             }
         }
 
@@ -157,17 +152,11 @@ namespace MeldeVel
             // Run blocks on the dispatcher loop until the application shuts down.
             MeldeVel.App app = new MeldeVel.App();
 
-#line 4 "..\..\App.xaml"
             app.InitializeComponent();
 
-#line default
-#line hidden
 
-#line 6 "..\..\App.xaml"
             app.Run();
 
-#line default
-#line hidden
         }
     }
 
@@ -220,11 +209,8 @@ namespace MeldeVel
 
             System.Uri resourceLocater = new System.Uri(ResourceStrings.GetString29(), System.UriKind.Relative);
 
-#line 1 "..\..\..\MainWindow.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);
 
-#line default
-#line hidden
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -19,10 +19,10 @@ namespace MeldeVel.Model
         }
 
         /// <summary>Registration functions on the registration files directory, set at start.</summary>
-        public ToolFunctions ToolFuntions { get; set; }
+        public ToolFunctions ToolFunctions { get; set; }
 
         /// <summary>The same registration functions, as the registration steps call them.</summary>
-        public ToolFunctions RalvenorAction => ToolFuntions;
+        public ToolFunctions RalvenorAction => ToolFunctions;
 
         public void Reset()
         {

@@ -119,7 +119,7 @@ namespace MeldeVel.ViewModel
         {
             if (!string.IsNullOrEmpty(ex.InnerException?.Message))
             {
-                return ex.Message + Consts.SPACE + Consts.QUOTE_1 + ex.InnerException?.Message + Consts.QUOTE_2;
+                return ex.Message + Consts.SPACE + Consts.OPENING_BRACKET + ex.InnerException?.Message + Consts.CLOSING_BRACKET;
             }
             else
             {
@@ -134,9 +134,9 @@ namespace MeldeVel.ViewModel
             //get current regional settings culture
             try
             {
-                if (CultureInfo.CurrentCulture.Name.ToLower().Contains(Consts.LANGUGE_DE))
+                if (CultureInfo.CurrentCulture.Name.ToLower().Contains(Consts.LANGUAGE_DE))
                 {
-                    result = Consts.LANGUGE_DE;
+                    result = Consts.LANGUAGE_DE;
                 }
             }
             catch (Exception)

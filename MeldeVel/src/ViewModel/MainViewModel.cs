@@ -111,12 +111,12 @@ namespace MeldeVel.ViewModel
         private void LoadApplicationRegistrationData()
         {
             var registrationDataDir = Model.SharedData.Args.RegistrationFilesDirectory;
-            Model.SharedData.ToolFuntions = new ToolFunctions(registrationDataDir);
+            Model.SharedData.ToolFunctions = new ToolFunctions(registrationDataDir);
         }
 
         private void SetStartConditionViewsVisible()
         {
-            var registrationDataFound = Model.SharedData.ToolFuntions.ScanSystemFoldersForRegistrationData();
+            var registrationDataFound = Model.SharedData.ToolFunctions.ScanSystemFoldersForRegistrationData();
             Model.StartModel.ShowRegistrationCodeSection = registrationDataFound;
             Model.StartModel.ShowTroubleshootingSection = registrationDataFound;
         }
@@ -144,7 +144,7 @@ namespace MeldeVel.ViewModel
 
         private void ScanSystemFoldersForRegistrationData()
         {
-            var registrationData = Model.SharedData.ToolFuntions.GetUserRegistrationData();
+            var registrationData = Model.SharedData.ToolFunctions.GetUserRegistrationData();
 
             if (registrationData == null)
             {
@@ -180,7 +180,7 @@ namespace MeldeVel.ViewModel
         private void OnNavigation(object sender, NavigationEvent e)
         {
             // The current ViewModel has changed, inform the XAML view!
-            CurrentViewModel = e.ViewToNatigateTo;
+            CurrentViewModel = e.ViewToNavigateTo;
         }
 
         #endregion

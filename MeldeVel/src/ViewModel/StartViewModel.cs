@@ -72,7 +72,7 @@ namespace MeldeVel.ViewModel
             var applicationName = Model.SharedData.Args.ApplicationName;
             var registrationProcessVersion = Model.SharedData.Args.RegistrationProcessVersion;
             var maxNumberOfRegistrations = Model.SharedData.Args.MaxNumberOfRegistrations;
-            var machineFingerprint = Model.SharedData.ToolFuntions.GetMachineFingerprint(applicationGuid);
+            var machineFingerprint = Model.SharedData.ToolFunctions.GetMachineFingerprint(applicationGuid);
 
             //
             // Open Trouble shooting dialog

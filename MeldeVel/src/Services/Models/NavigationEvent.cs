@@ -7,7 +7,7 @@ namespace MeldeVel.Services.Models
     {
         private ViewModelBase _ViewToNatigateTo;
 
-        public ViewModelBase ViewToNatigateTo
+        public ViewModelBase ViewToNavigateTo
         {
             get { return _ViewToNatigateTo; }
             set { this._ViewToNatigateTo = value; }
@@ -15,7 +15,7 @@ namespace MeldeVel.Services.Models
 
         public NavigationEvent(ViewModelBase viewToNatigateTo)
         {
-            ViewToNatigateTo = viewToNatigateTo;
+            ViewToNavigateTo = viewToNatigateTo;
         }
     }
 }
