@@ -84,18 +84,18 @@ namespace Ralvenor.CIITerminal.Controller
         {
             try
             {
-                string isError = string.Empty;
+                string loadError = string.Empty;
                 var path = AppDirectory.Instance.GetApplicationDirectory("Settings");
                 CIITerminalSettingsHandler.Instance.Init(path);
                 
                 // Load reports failure through its return value and the ref message, not through
                 // an exception; the migration check runs whether or not loading succeeded.
-                var result = CIITerminalSettingsHandler.Instance.Load(ref isError);
+                var result = CIITerminalSettingsHandler.Instance.Load(ref loadError);
                 CIITerminalSettingsHandler.Instance.CheckForMigration();
 
                 if (!result)
                 {
-                    _logger.Warn(string.Format(Resources.TxtErrorLoadingJsonSettings, isError));
+                    _logger.Warn(string.Format(Resources.TxtErrorLoadingJsonSettings, loadError));
                 }
             }
             catch (System.Exception e)

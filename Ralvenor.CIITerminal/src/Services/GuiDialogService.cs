@@ -109,8 +109,8 @@ namespace Ralvenor.CIITerminal.Services
 			try
 			{
 				object results = await DialogHost.Show(new CloseAppDialog(), "RootDialog", ClosingEventHandler);
-				var b = results.ToString().ToLower();
-				if (b.Equals("true"))
+				var result = results.ToString().ToLower();
+				if (result.Equals("true"))
 				{
 					Application.Current.Shutdown();
 				}
@@ -145,8 +145,8 @@ namespace Ralvenor.CIITerminal.Services
 				bool editExistingMeter = meter != null;
 
 				object results = await DialogHost.Show(new ConfigWizardDialog(), "RootDialog", ClosingEventHandler);
-				var b = results.ToString().ToLower();
-				if (b.Equals("true"))
+				var result = results.ToString().ToLower();
+				if (result.Equals("true"))
 				{
 					// === Aktion FERTIG ===
 
