@@ -8,25 +8,25 @@ using Ralvenor.Drivers.CII.Properties;
 
 namespace Core
 {
-    /// <HTMLFile>
+    /// <summary>
     /// Removes the leading header bytes from received HDLC payloads.
-    /// </HTMLFile>
+    /// </summary>
     internal class FrameHeaderStripper
     {
-        /// <HTMLFile>
+        /// <summary>
         /// The primary header prefix.
-        /// </HTMLFile>
+        /// </summary>
         internal static readonly byte[] PrimaryPrefix = new byte[] { 0xE6, 0xE6, 0x00 };
 
-        /// <HTMLFile>
+        /// <summary>
         /// The alternate header prefix.
-        /// </HTMLFile>
+        /// </summary>
         internal static readonly byte[] AlternatePrefix = new byte[] { 0xE6, 0xE7, 0x00 };
 
         #region variables
-        /// <HTMLFile>
+        /// <summary>
         /// Strips a known header prefix from the data.
-        /// </HTMLFile>
+        /// </summary>
         public List<byte> StripHeader(List<byte> data)
         {
             if (HasPrefix(data, PrimaryPrefix))
@@ -40,21 +40,21 @@ namespace Core
             return data;
         }
 
-        /// <HTMLFile>
-        /// Determines whether the specified actual control field is match the reference control field.
-        /// </HTMLFile>
-        /// <param name="actualControlField">The actual control field.</param>
-        /// <param name="referenceControlField">The reference control field.</param>
+        /// <summary>
+        /// Determines whether the data starts with the prefix.
+        /// </summary>
+        /// <param name="data">The received data.</param>
+        /// <param name="prefix">The header prefix.</param>
         /// <returns>
-        ///   <c>true</c> if the specified actual control field is match the reference control field; otherwise, <c>false</c>.
+        ///   <c>true</c> if the data starts with the prefix; otherwise, <c>false</c>.
         /// </returns>
-        private bool HasPrefix(List<byte> actualControlField, byte[] referenceControlField)
+        private bool HasPrefix(List<byte> data, byte[] prefix)
         {
-            if (actualControlField.Count < referenceControlField.Length) return false;
+            if (data.Count < prefix.Length) return false;
 
-            for (int i = 0; i < referenceControlField.Length; i++)
+            for (int i = 0; i < prefix.Length; i++)
             {
-                if (actualControlField[i] != referenceControlField[i])
+                if (data[i] != prefix[i])
                 {
                     return false;
                 }
@@ -62,14 +62,14 @@ namespace Core
             return true;
         }
 
-        /// <HTMLFile>
-        /// Removes the control field.
-        /// </HTMLFile>
-        /// <param name="actualControlField">The actual control field.</param>
-        /// <param name="referenceControlField">The reference control field.</param>
-        private void RemovePrefix(List<byte> actualControlField, byte[] referenceControlField)
+        /// <summary>
+        /// Removes the prefix.
+        /// </summary>
+        /// <param name="data">The received data.</param>
+        /// <param name="prefix">The header prefix.</param>
+        private void RemovePrefix(List<byte> data, byte[] prefix)
         {
-            actualControlField.RemoveRange(0, referenceControlField.Length);
+            data.RemoveRange(0, prefix.Length);
         }
         #endregion
     }

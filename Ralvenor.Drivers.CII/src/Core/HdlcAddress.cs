@@ -5,14 +5,14 @@ using Ralvenor.Drivers.CII.Properties;
 
 namespace Core
 {
-    /// <HTMLFile>
+    /// <summary>
     /// An HDLC address field.
-    /// </HTMLFile>
+    /// </summary>
     internal class HdlcAddress
     {
-        /// <HTMLFile>
+        /// <summary>
         /// Value for a missing address part.
-        /// </HTMLFile>
+        /// </summary>
         public const ushort NoAddress = 0xFFFF;
 
         private ushort _firstAddress;
@@ -75,9 +75,9 @@ namespace Core
             _addressLength = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Reads the address field starting at the offset.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The frame.</param>
         /// <param name="offset">The offset of the address field.</param>
         internal void Parse(byte[] data, int offset)
@@ -125,9 +125,9 @@ namespace Core
             throw new HdlcException(StringTable.DecodedString102());
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Gets the rest of buffer.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="offset">The offset.</param>
         /// <param name="length">The length.</param>
         /// <returns></returns>
@@ -136,9 +136,9 @@ namespace Core
             throw new NotImplementedException(Resources.TxtExceptionFrameClassDoesNotSupportRawData);
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Gets the length of the address field in bytes.
-        /// </HTMLFile>
+        /// </summary>
         /// <returns></returns>
         internal int GetByteCount()
         {
@@ -159,9 +159,9 @@ namespace Core
             }
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Gets the address value.
-        /// </HTMLFile>
+        /// </summary>
         /// <returns></returns>
         public object GetValue(bool verbose)
         {

@@ -10,66 +10,66 @@ using Ralvenor.Drivers.CII.Properties;
 
 namespace Core
 {
-    /// <HTMLFile>
+    /// <summary>
     /// A High Level Data Link Frame class
-    /// </HTMLFile>
+    /// </summary>
     internal class HdlcFrame
     {
-        /// <HTMLFile>
+        /// <summary>
         /// The log prefix
-        /// </HTMLFile>
+        /// </summary>
         private const string CLogPrefix = "HDLC_FR";
 
-        /// <HTMLFile>
+        /// <summary>
         /// The start indicator
         ///     ... ist der HDLC-Start, bzw. im HDLC-Start enthalten.
-        /// </HTMLFile>
+        /// </summary>
         private const byte FrameStart = 0x7E;
 
-        /// <HTMLFile>
+        /// <summary>
         /// Default frame format field
-        /// </HTMLFile>
-        private const byte DefaultControlField = 0xA0;
+        /// </summary>
+        private const byte FrameFormatType = 0xA0;
 
-        /// <HTMLFile>
+        /// <summary>
         /// Default min size for a valid frame.
-        /// </HTMLFile>
+        /// </summary>
         private const byte MinFrameSize = 9;
 
-        /// <HTMLFile>
+        /// <summary>
         /// Offset of the first address field.
-        /// </HTMLFile>
-        private const int CFmeStartBits = 3;
+        /// </summary>
+        private const int AddressFieldOffset = 3;
 
-        /// <HTMLFile>
+        /// <summary>
         /// Max. Frame Size.
-        /// </HTMLFile>
+        /// </summary>
         private const ushort MaxFrameSize = 0x7FF;
 
-        /// <HTMLFile>
+        /// <summary>
         /// Segmentation bit of the frame format field.
-        /// </HTMLFile>
+        /// </summary>
         private const byte SegmentationBit = 0x08;
 
-        /// <HTMLFile>
+        /// <summary>
         /// The crc size
-        /// </HTMLFile>
+        /// </summary>
         private const int CrcSize = 2;
 
-        /// <HTMLFile>
+        /// <summary>
         /// The control size
-        /// </HTMLFile>
+        /// </summary>
         private const int ControlSize = 1;
 
-        /// <HTMLFile>
+        /// <summary>
         /// The logger
-        /// </HTMLFile>
+        /// </summary>
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         #region private types
-        /// <HTMLFile>
+        /// <summary>
         /// The status of the last parsed frame.
-        /// </HTMLFile>
+        /// </summary>
         private static FrameStatus _status = FrameStatus.Ok;
 
         /// <summary>
@@ -90,9 +90,9 @@ namespace Core
             _status = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// The number of bytes missing for a complete frame.
-        /// </HTMLFile>
+        /// </summary>
         private int _missingBytes;
 
         /// <summary>
@@ -113,10 +113,10 @@ namespace Core
             _missingBytes = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// The result
-        /// </HTMLFile>
-        private List<byte> _result = new List<byte>();
+        /// </summary>
+        private List<byte> _payload = new List<byte>();
 
         /// <summary>
         /// Gets the result.
@@ -124,7 +124,7 @@ namespace Core
         /// <returns></returns>
         public List<byte> GetPayload()
         {
-            return _result;
+            return _payload;
         }
 
         /// <summary>
@@ -133,13 +133,13 @@ namespace Core
         /// <param name="value"></param>
         protected void SetPayload(List<byte> value)
         {
-            _result = value;
+            _payload = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// The source address.
-        /// </HTMLFile>
-        private HdlcAddress _addr_src;
+        /// </summary>
+        private HdlcAddress _sourceAddress;
 
         /// <summary>
         /// Gets the adresse of the source of the frame.
@@ -147,7 +147,7 @@ namespace Core
         /// <returns></returns>
         public HdlcAddress GetSourceAddress()
         {
-            return _addr_src;
+            return _sourceAddress;
         }
 
         /// <summary>
@@ -156,13 +156,13 @@ namespace Core
         /// <param name="value"></param>
         protected void SetSourceAddress(HdlcAddress value)
         {
-            _addr_src = value;
+            _sourceAddress = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// The destination address.
-        /// </HTMLFile>
-        private HdlcAddress _addr_dest;
+        /// </summary>
+        private HdlcAddress _destinationAddress;
 
         /// <summary>
         /// Get destination 
@@ -170,7 +170,7 @@ namespace Core
         /// <returns></returns>
         public HdlcAddress GetDestinationAddress()
         {
-            return _addr_dest;
+            return _destinationAddress;
         }
 
         /// <summary>
@@ -179,12 +179,12 @@ namespace Core
         /// <param name="value"></param>
         protected void SetDestinationAddress(HdlcAddress value)
         {
-            _addr_dest = value;
+            _destinationAddress = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// The frame length read from the header.
-        /// </HTMLFile>
+        /// </summary>
         private static ushort _frameLength;
 
         /// <summary>
@@ -205,9 +205,9 @@ namespace Core
             _frameLength = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// If set, checksum errors are only logged.
-        /// </HTMLFile>
+        /// </summary>
         private static bool _strictChecking;
 
         /// <summary>
@@ -230,15 +230,15 @@ namespace Core
         #endregion
 
         #region public
-        /// <HTMLFile>
+        /// <summary>
         /// Splits the specified received frame.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The received frame.</param>
         internal FrameKind ParseFrame(byte[] data)
         {
             SetStatus(FrameStatus.Ok);
             SetMissingBytes(0);
-            FrameKind ret = FrameKind.Command;
+            FrameKind frameKind = FrameKind.Command;
             GetPayload().Clear();
 
             CheckLength(data);
@@ -249,46 +249,45 @@ namespace Core
 
             if ((data[1] & SegmentationBit) == SegmentationBit)
             {
-                ret = FrameKind.Response;
+                frameKind = FrameKind.Response;
             }
 
             /// read frame size
-            /// Count Including FCS 
-            ushort Count = (ushort)((((ushort)data[1] << 8) | data[2]) & MaxFrameSize);
+            /// Frame format length, including FCS 
+            ushort frameFormatLength = (ushort)(((data[1] << 8) | data[2]) & MaxFrameSize);
 
-            if (data.Length < (Count + 2))
+            if (data.Length < (frameFormatLength + 2))
             {
-                SetMissingBytes(Count + 2 - data.Length);
+                SetMissingBytes(frameFormatLength + 2 - data.Length);
                 SetStatus(FrameStatus.Incomplete);
 
                 return FrameKind.Truncated;
             }
-            int Offset = CFmeStartBits;
+            int offset = AddressFieldOffset;
 
             SetDestinationAddress(new HdlcAddress());
-            GetDestinationAddress().Parse(data, Offset);
-            Offset += GetDestinationAddress().GetByteCount();
+            GetDestinationAddress().Parse(data, offset);
+            offset += GetDestinationAddress().GetByteCount();
 
             SetSourceAddress(new HdlcAddress());
-            GetSourceAddress().Parse(data, Offset);
-            Offset += GetSourceAddress().GetByteCount();
+            GetSourceAddress().Parse(data, offset);
+            offset += GetSourceAddress().GetByteCount();
 
             /// lese Control-Field
-            byte Ctrl = data[Offset];
-            Offset += ControlSize;
+            offset += ControlSize;
 
             /// Überprüfung der Header-CRC
-            CheckCrc(data, Offset, Resources.TxtCheckCrcIdentifier);
-            Offset += CrcSize;
+            CheckCrc(data, offset, Resources.TxtCheckCrcIdentifier);
+            offset += CrcSize;
 
-            int Length = Count - Offset - 2 + 1;
-            GetPayload().AddRange(data.Skip(Offset).Take(Length));
-            Offset += Length;
+            int payloadLength = frameFormatLength - offset - 2 + 1;
+            GetPayload().AddRange(data.Skip(offset).Take(payloadLength));
+            offset += payloadLength;
 
-            CheckCrc(data, Offset, Resources.TxtCheckFcsIdentifier);
-            Offset += CrcSize;
+            CheckCrc(data, offset, Resources.TxtCheckFcsIdentifier);
+            offset += CrcSize;
 
-            return ret;
+            return frameKind;
         }
 
         public enum FrameStatus
@@ -311,9 +310,9 @@ namespace Core
         #endregion
 
 
-        /// <HTMLFile>
+        /// <summary>
         /// Reads the frame header. Provides frame detection.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The frame in bytes.</param>
         internal ushort ParseHeader(byte[] data)
         {
@@ -324,22 +323,22 @@ namespace Core
                 throw new HdlcException(string.Format(Resources.TxtFrameStartWithIdentifier, data[0]));
             }
 
-            /// met (data[1] & 0xF0) != DefaultControlField
-            if ((data[1] & 0xF0) != DefaultControlField)
+            /// met (data[1] & 0xF0) != FrameFormatType
+            if ((data[1] & 0xF0) != FrameFormatType)
             {
                 SetStatus(FrameStatus.BadAddressField);
                 throw new HdlcException(string.Format(Resources.TxtFFCauseNotSynchronous, (data[1] & 0xF0)));
             }
 
-            SetFrameLength((ushort)((((ushort)data[1] << 8) | data[2]) & MaxFrameSize));
+            SetFrameLength((ushort)(((data[1] << 8) | data[2]) & MaxFrameSize));
             SetFrameLength((ushort)(GetFrameLength() + 2));
 
             return GetFrameLength();
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Returns a <see cref="System.String" /> that represents this instance.
-        /// </HTMLFile>
+        /// </summary>
         /// <returns>
         /// A <see cref="System.String" /> that represents this instance.
         /// </returns>
@@ -354,9 +353,9 @@ namespace Core
         }
 
         #region private functions
-        /// <HTMLFile>
+        /// <summary>
         /// Checks the crc.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The data.</param>
         /// <param name="offset">Pointer to start of CRC in frame</param>
         /// <param name="crcIdentifier">'CRC' or 'FCS'</param>
@@ -412,12 +411,11 @@ namespace Core
         /// </exception>
         private void CheckFormat(byte[] data)
         {
-            int i = 0;
-            if (data[i] != FrameStart)
+            if (data[0] != FrameStart)
             {
                 SetStatus(FrameStatus.BadStartFlag);
 
-                throw new HdlcException(string.Format(Resources.TxtFrameStartWithIdentifier, data[i]));
+                throw new HdlcException(string.Format(Resources.TxtFrameStartWithIdentifier, data[0]));
             }
 
             if (data[data.Length - 1] != FrameStart)
@@ -427,7 +425,7 @@ namespace Core
                 throw new HdlcException(string.Format(Resources.TxtFrameEndWithIdentifier, data[(data.Length - 1)]));
             }
 
-            if ((data[1] & 0xF0) != DefaultControlField)
+            if ((data[1] & 0xF0) != FrameFormatType)
             {
                 SetStatus(FrameStatus.BadAddressField);
 

@@ -7,71 +7,71 @@ using Ralvenor.Drivers.CII.Properties;
 
 namespace Core
 {
-    /// <HTMLFile>
+    /// <summary>
     /// Reads HDLC frames.
-    /// </HTMLFile>
+    /// </summary>
     internal class HdlcReader
     {
         #region static & variables
-        /// <HTMLFile>
+        /// <summary>
         /// HDLC frame header length 6
-        /// </HTMLFile>
+        /// </summary>
         public const int HeaderLength = 6;
 
-        /// <HTMLFile>
+        /// <summary>
         /// The log prefix
-        /// </HTMLFile>
+        /// </summary>
         private const string CLogPrefix = "HDLC";
         #endregion
 
         #region private types
-        /// <HTMLFile>
+        /// <summary>
         /// The logger
-        /// </HTMLFile>
+        /// </summary>
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
-        /// <HTMLFile>
+        /// <summary>
         /// The frame summary
-        /// </HTMLFile>
-        private string _check_isr_bytes;
+        /// </summary>
+        private string _frameSummary;
 
-        /// <HTMLFile>
+        /// <summary>
         /// The response frame flag
-        /// </HTMLFile>
+        /// </summary>
         private bool _isResponseFrame;
         #endregion
 
         #region default implementations
-        /// <HTMLFile>
+        /// <summary>
         /// Get frame summary
-        /// </HTMLFile>
+        /// </summary>
         /// <returns>frame summary.</returns>
         public string GetFrameSummary()
         {
-            return _check_isr_bytes;
+            return _frameSummary;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Set frame summary
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="value">frame summary</param>
         protected void SetFrameSummary(string value)
         {
-            _check_isr_bytes = value;
+            _frameSummary = value;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Get response frame flag
-        /// </HTMLFile>
+        /// </summary>
         /// <returns>response frame flag.</returns>
         public bool IsResponseFrame()
         {
             return _isResponseFrame;
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Set response frame flag
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="value">response frame flag</param>
         private void SetResponseFrame(bool value)
         {
@@ -79,26 +79,26 @@ namespace Core
         }
         #endregion
 
-        /// <HTMLFile>
+        /// <summary>
         /// Physical Layer's Input - returns the payload of the frame.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The data.</param>
         /// <returns>payload of the frame</returns>
         public List<byte> ParseFrame(List<byte> data)
         {
             HdlcFrame frame = new HdlcFrame();
-            HdlcFrame.FrameKind rcFrame = frame.ParseFrame(data.ToArray());
+            HdlcFrame.FrameKind frameKind = frame.ParseFrame(data.ToArray());
 
-            SetResponseFrame(rcFrame == HdlcFrame.FrameKind.Response);
+            SetResponseFrame(frameKind == HdlcFrame.FrameKind.Response);
             SetFrameSummary(string.Format(Resources.TxtInfoForLogControlBytes, frame.GetDestinationAddress()?.GetValue(true)));
             Logger.Write(LogLevel.Trace, Resources.TxtInfoForLogFrameContent + frame.ToString(), $"{CLogPrefix}_{(int)RetVal.LOADING.SES.GET_PHYSICAL_LAYER_SID}", ExtensionMethods.LogDirectionType.None);
 
             return frame.GetPayload();
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Physical Layer's Output - returns the expected frame length.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="data">The data.</param>
         /// <returns></returns>
         public int GetFrameLength(byte[] data)

@@ -2,14 +2,14 @@ using System;
 
 namespace Ralvenor.Drivers.CII.Layer.HDLC
 {
-    /// <HTMLFile>
+    /// <summary>
     /// Exception raised on HDLC frame errors.
-    /// </HTMLFile>
+    /// </summary>
     public class HdlcException : Exception
     {
-        /// <HTMLFile>
+        /// <summary>
         /// Initializes a new instance of the <see cref="HdlcException" /> class.
-        /// </HTMLFile>
+        /// </summary>
         /// <remarks>
         /// Initializes a new instance of the <see cref="HdlcException" /> class.
         /// </remarks>
@@ -17,9 +17,9 @@ namespace Ralvenor.Drivers.CII.Layer.HDLC
         {
         }
 
-        /// <HTMLFile>
+        /// <summary>
         /// Initializes a new instance of the <see cref="HdlcException" /> class.
-        /// </HTMLFile>
+        /// </summary>
         /// <param name="message">The message.</param>
         /// <remarks>
         /// Initializes a new instance of the <see cref="HdlcException" /> class.
