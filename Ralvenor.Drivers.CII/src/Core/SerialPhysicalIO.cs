@@ -7,13 +7,12 @@ using Ralvenor.Drivers.CII.Helpers;
 using Ralvenor.Drivers.CII.Interfaces;
 using Ralvenor.Drivers.CII.Physical.Model;
 using System.Diagnostics;
+using Ralvenor.Libraries.Helpers;
 
 namespace Core
 {
     internal class SerialPhysicalIO : IPhysicalIO, IDisposable
     {
-        private EventHandler rxDataReceived;
-
         private SerialPort serialPort;
 
         protected long lastTimestampMs;
@@ -30,33 +29,7 @@ namespace Core
 
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
-        public event EventHandler OnRxDataReceived
-        {
-            add
-            {
-                EventHandler eventHandler = rxDataReceived;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref rxDataReceived, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-            remove
-            {
-                EventHandler eventHandler = rxDataReceived;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref rxDataReceived, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler OnRxDataReceived;
 
         public PhysicalIoType PhysIoType => physIoType;
 
@@ -65,9 +38,9 @@ namespace Core
             return comSettings;
         }
 
-        protected void SetComSettings(PhysicalSettingsCom i)
+        protected void SetComSettings(PhysicalSettingsCom value)
         {
-            comSettings = i;
+            comSettings = value;
         }
 
         public ConnectionState GetConnectionState()
@@ -75,9 +48,9 @@ namespace Core
             return connectionState;
         }
 
-        protected void SetConnectionState(ConnectionState i)
+        protected void SetConnectionState(ConnectionState value)
         {
-            connectionState = i;
+            connectionState = value;
         }
 
         public SerialPhysicalIO()
@@ -118,13 +91,13 @@ namespace Core
                 {
                     serialPort.Open();
                     this.SetConnectionState(ConnectionState.Opened);
-                    Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Info, "Serial port open: " + GetComSettings().ComPort, StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                    Log.Write(NLog.LogLevel.Info, "Serial port open: " + GetComSettings().ComPort, StringTable.DecodedString217(), ExtensionMethods.LogDirectionType.None);
                 }
             }
-            catch (Exception val)
+            catch (Exception ex)
             {
                 CloseCommunication();
-                throw new ApplicationException(val.Message);
+                throw new ApplicationException(ex.Message);
             }
         }
 
@@ -136,7 +109,7 @@ namespace Core
                 {
                     serialPort.Close();
                     serialPort.Dispose();
-                    Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Info, "Serial port closed successfully.", StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                    Log.Write(NLog.LogLevel.Info, "Serial port closed successfully.", StringTable.DecodedString217(), ExtensionMethods.LogDirectionType.None);
                 }
                 catch (Exception)
                 {
@@ -157,7 +130,7 @@ namespace Core
             {
                 serialPort?.DiscardInBuffer();
                 serialPort?.DiscardOutBuffer();
-                Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Flushed buffer...", StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                Log.Write(NLog.LogLevel.Trace, "Flushed buffer...", StringTable.DecodedString217(), ExtensionMethods.LogDirectionType.None);
                 Thread.Sleep(durationMs);
             }
             while (IsRxDataReceived());
@@ -175,21 +148,21 @@ namespace Core
 
         public byte[] ReceiveExactEx(int numberOfBytes, int timeout)
         {
-            byte[] array = new byte[0];
+            byte[] receivedBytes = new byte[0];
             if (numberOfBytes == 0)
             {
-                return array;
+                return receivedBytes;
             }
-            array = ReceiveBytes(numberOfBytes, timeout);
+            receivedBytes = ReceiveBytes(numberOfBytes, timeout);
             lastTimestampMs = HighResStopWatch();
-            Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Trace, "Received: " + BitConverter.ToString(array), StringTable.DecodedString217(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.Input);
-            return array;
+            Log.Write(NLog.LogLevel.Trace, "Received: " + BitConverter.ToString(receivedBytes), StringTable.DecodedString217(), ExtensionMethods.LogDirectionType.Input);
+            return receivedBytes;
         }
 
         private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
             rxDataPending = true;
-            rxDataReceived?.Invoke(this, null);
+            OnRxDataReceived?.Invoke(this, null);
         }
 
         private long HighResStopWatch()

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Core;
 using DlmsReceiving;
 using NLog;
@@ -12,14 +11,13 @@ using Ralvenor.Drivers.CII.Model;
 using Ralvenor.Drivers.CII.Physical;
 using Ralvenor.Drivers.CII.Physical.Model;
 using Ralvenor.Drivers.CII.Properties;
+using Ralvenor.Libraries.Helpers;
 
 namespace Ralvenor.Drivers.CII
 {
     public class DriverCII
     {
-        private EventHandler dataReceived;
 
-        private EventHandler demoLicenseMaxUsageExpired;
 
         private IPhysicalIO physicalIO;
 
@@ -29,61 +27,9 @@ namespace Ralvenor.Drivers.CII
 
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
-        public event EventHandler OnDataReceived
-        {
-            add
-            {
-                EventHandler eventHandler = dataReceived;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref dataReceived, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-            remove
-            {
-                EventHandler eventHandler = dataReceived;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref dataReceived, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler OnDataReceived;
 
-        public event EventHandler OnDemoLicenseMaxUsageExpired
-        {
-            add
-            {
-                EventHandler eventHandler = demoLicenseMaxUsageExpired;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref demoLicenseMaxUsageExpired, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-            remove
-            {
-                EventHandler eventHandler = demoLicenseMaxUsageExpired;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler eventHandler3 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref demoLicenseMaxUsageExpired, eventHandler3, eventHandler2);
-                }
-                while ((object)eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler OnDemoLicenseMaxUsageExpired;
 
         public IPhysicalIO PhysicalIO => physicalIO;
 
@@ -111,16 +57,16 @@ namespace Ralvenor.Drivers.CII
                 dlmsSession = new DlmsReceiver(physicalIO);
             }
             physicalIO.Setup(settings);
-            PhysicalSettingsCom val = settings as PhysicalSettingsCom;
-            if (val != null)
+            PhysicalSettingsCom comSettings = settings as PhysicalSettingsCom;
+            if (comSettings != null)
             {
-                LicenseGuard.GetInstance().ApplyInterfaceCheck(val.ComPort);
+                LicenseGuard.GetInstance().ApplyInterfaceCheck(comSettings.ComPort);
             }
         }
 
-        private static IPhysicalIO CreatePhysicalIO(PhysicalIoType b)
+        private static IPhysicalIO CreatePhysicalIO(PhysicalIoType physIoType)
         {
-            switch (b)
+            switch (physIoType)
             {
                 case PhysicalIoType.Serial:
                     return new SerialPhysicalIO();
@@ -129,13 +75,13 @@ namespace Ralvenor.Drivers.CII
                 case PhysicalIoType.Simulator:
                     return new SimulatedPhysicalIO();
                 default:
-                    throw new NotImplementedException(string.Format("", b));
+                    throw new NotImplementedException(string.Format("", physIoType));
             }
         }
 
         private void OnPhysicalRxDataReceived(object sender, EventArgs e)
         {
-            dataReceived?.Invoke(this, e);
+            OnDataReceived?.Invoke(this, e);
         }
 
         public void OpenConnection()
@@ -148,9 +94,9 @@ namespace Ralvenor.Drivers.CII
                     physicalIO.CloseCommunication();
                 }
             }
-            catch (Exception val)
+            catch (Exception ex)
             {
-                Ralvenor.Libraries.Helpers.ExtensionMethods.Write(Log, NLog.LogLevel.Warn, " " + val.Message, StringTable.DecodedString72(), Ralvenor.Libraries.Helpers.ExtensionMethods.LogDirectionType.None);
+                Log.Write(NLog.LogLevel.Warn, " " + ex.Message, StringTable.DecodedString72(), ExtensionMethods.LogDirectionType.None);
             }
             physicalIO.OpenCommunication();
         }
@@ -193,10 +139,10 @@ namespace Ralvenor.Drivers.CII
                 }
                 return PhysicalLayerStatusType.Opened;
             }
-            SerialPhysicalIO val = physicalIO as SerialPhysicalIO;
-            if (val.GetConnectionState() == SerialPhysicalIO.ConnectionState.Opened)
+            SerialPhysicalIO serialIO = physicalIO as SerialPhysicalIO;
+            if (serialIO.GetConnectionState() == SerialPhysicalIO.ConnectionState.Opened)
             {
-                if (!val.IsConnected())
+                if (!serialIO.IsConnected())
                 {
                     return PhysicalLayerStatusType.ConnectionLost;
                 }
@@ -237,7 +183,7 @@ namespace Ralvenor.Drivers.CII
         {
             if (HasLimitedUsageExpired())
             {
-                this.demoLicenseMaxUsageExpired?.Invoke(this, null);
+                OnDemoLicenseMaxUsageExpired?.Invoke(this, null);
                 throw new ApplicationException(StringTable.DecodedString73());
             }
             receivedMessageCount++;
