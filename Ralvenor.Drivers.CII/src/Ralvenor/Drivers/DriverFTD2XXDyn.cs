@@ -22,7 +22,7 @@ public class DriverFTD2XXDyn
 
 		public string Description;
 
-		public nint Handle;
+		public IntPtr Handle;
 	}
 
 	public class FTD2XXDataReceivedEvntArgs : EventArgs
@@ -113,7 +113,7 @@ public class DriverFTD2XXDyn
 
 	private bool isDriverAvailable;
 
-	private nint deviceHandle = IntPtr.Zero;
+	private IntPtr deviceHandle = IntPtr.Zero;
 
 	private List<DeviceInfoListItem> deviceInfoList = new List<DeviceInfoListItem>();
 
