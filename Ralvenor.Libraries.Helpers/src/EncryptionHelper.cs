@@ -64,9 +64,8 @@ namespace Ralvenor.Libraries.Helpers
             UTF8Encoding enc = new UTF8Encoding();
             SHA256 sha2 = new SHA256CryptoServiceProvider();
             byte[] pwdBytes = enc.GetBytes(keyStringForData);
-            byte[] keyBytes = enc.GetBytes(keyStringForData);
             byte[] hash = sha2.ComputeHash(pwdBytes);
-            byte[] iv = sha2.ComputeHash(keyBytes);
+            byte[] iv = sha2.ComputeHash(pwdBytes);
             Array.Resize(ref iv, 16);
 
             result[0] = hash;

@@ -7,14 +7,14 @@ namespace Ralvenor.Libraries.Helpers
     {
         public static string GetPropertyName<T>(Expression<Func<T, object>> expression)
         {
-            var me = expression.Body as MemberExpression;
-            if (me == null)
+            var memberExpression = expression.Body as MemberExpression;
+            if (memberExpression == null)
             {
-                var ue = (UnaryExpression)expression.Body;
-                me = ue.Operand as MemberExpression;
+                var unaryExpression = (UnaryExpression)expression.Body;
+                memberExpression = unaryExpression.Operand as MemberExpression;
             }
 
-            return me.Member.Name;
+            return memberExpression.Member.Name;
         }
     }
 }
