@@ -68,8 +68,7 @@ namespace Ralvenor.Drivers.CII.Model
             FormatOptions.SetIndentLevel(1);
             StringBuilder s = new StringBuilder();
             s.AppendLine(DlmsData.ToString());
-            string x = s.ToString().Replace(Environment.NewLine+Environment.NewLine, Environment.NewLine);
-            return x;
+            return s.ToString().Replace(Environment.NewLine+Environment.NewLine, Environment.NewLine);
         }
         #endregion
     }

@@ -100,8 +100,8 @@ namespace Ralvenor.Drivers.CII.ValueConverter
                 {
                     factor = scaler > 0 ? factor * 10m : factor / 10m;
                 }
-                double v = (double)(Convert.ToDecimal(valueToConvert, CultureInfo.InvariantCulture) * factor);
-                convertedValue = string.Format("{0} {1}", v, UnitNames[unitCode]).TrimEnd();
+                double scaledValue = (double)(Convert.ToDecimal(valueToConvert, CultureInfo.InvariantCulture) * factor);
+                convertedValue = string.Format("{0} {1}", scaledValue, UnitNames[unitCode]).TrimEnd();
                 return true;
             }
             catch (Exception)
