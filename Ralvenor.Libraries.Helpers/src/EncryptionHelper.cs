@@ -65,7 +65,7 @@ namespace Ralvenor.Libraries.Helpers
             SHA256 sha2 = new SHA256CryptoServiceProvider();
             byte[] pwdBytes = enc.GetBytes(keyStringForData);
             byte[] hash = sha2.ComputeHash(pwdBytes);
-            byte[] iv = sha2.ComputeHash(pwdBytes);
+            byte[] iv = hash;
             Array.Resize(ref iv, 16);
 
             result[0] = hash;
